@@ -203,6 +203,7 @@ namespace SLC1_N
                             bool ActionResult = true;
                             //连续测试
                             bool LastTestResult = false;
+                            CH2TestRecord.AddRecord();
 
 
                             if (result_bool == false)
@@ -214,7 +215,6 @@ namespace SLC1_N
                                 if (m_ContinueTest && ActionResult)
                                 {
                                     CH2testCount = CH2testCount + 1;
-                                    CH2TestRecord.AddRecord();
 
                                     if (CH2testCount >= m_ContinueTestCount)
                                     {
@@ -478,6 +478,7 @@ namespace SLC1_N
                             bool ActionResult = true;
                             //连续测试
                             bool LastTestResult = false;
+                            CH3TestRecord.AddRecord();
 
 
                             if (result_bool == false)
@@ -489,7 +490,6 @@ namespace SLC1_N
                                 if (m_ContinueTest && ActionResult)
                                 {
                                     CH3testCount = CH3testCount + 1;
-                                    CH3TestRecord.AddRecord();
 
                                     if (CH3testCount >= m_ContinueTestCount)
                                     {

@@ -6,10 +6,7 @@ using System.Windows.Forms;
 using LL28METER;
 using System.Text;
 using System.Threading.Tasks;
-using 仪器工具类;
 using Newtonsoft.Json;
-using NetWorkHelper;
-using 读写ini文件;
 using System.Threading;
 using System.Diagnostics;
 using Microsoft.VisualBasic.Devices;
@@ -18,11 +15,9 @@ using Microsoft.VisualBasic.Logging;
 using Microsoft.Win32;
 using Timer = System.Windows.Forms.Timer;
 using ListView = System.Windows.Forms.ListView;
-using Sunny.UI.Win32;
 using System.Media;
 using System.Diagnostics.Eventing.Reader;
 using Sunny.UI;
-using LL28METER_CH4;
 
 namespace SLC1_N
 {   
@@ -485,7 +480,7 @@ namespace SLC1_N
         private void button3_Click(object sender, EventArgs e)
         {
             tb_CH2Code.Text = "";
-            ch1_oldcode = "";
+            ch2_oldcode = "";
             lb_CH2MES_INstatus.Text = "##";
         }
 

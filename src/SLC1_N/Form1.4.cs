@@ -14,9 +14,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.Logging;
-using NetWorkHelper;
 using Sunny.UI;
-using static NetWorkHelper.SimpleLogic;
 using static System.Net.Mime.MediaTypeNames;
 using Label = System.Windows.Forms.Label;
 using Log = Microsoft.VisualBasic.Logging.Log;
@@ -411,7 +409,7 @@ namespace SLC1_N
         }
 
         //入站   -----------------------------------
-        public static (bool state, string massege) ruzhan(string SN, string ActionName, string toolName)
+        public static (bool OK, string ng) ruzhan(string SN, string ActionName, string toolName)
         {
             string test_date = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             int InfoLen = 1024 * 100;
@@ -470,7 +468,7 @@ namespace SLC1_N
         //出站   ------------------------------------
 
         //checkFlowId根据流水号获取为空可以走全部的，
-        public static (bool state, string massege) chuzhan(int CH, string SN, string ActionName, string Tools, string checkFlowId, bool result)
+        public static (bool flag, string errorMessage) chuzhan(int CH, string SN, string ActionName, string Tools, string checkFlowId, bool result)
         {
             int InfoLen = 1024 * 100;
             var logger = new Microsoft.VisualBasic.Logging.Log();

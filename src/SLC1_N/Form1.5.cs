@@ -11,7 +11,6 @@ using Newtonsoft.Json;
 using Microsoft.VisualBasic;
 //******************************MES**********************************/
 using System.Runtime.InteropServices;
-using NetWorkHelper;
 using System.Runtime.CompilerServices;
 
 namespace SLC1_N

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Drawing;
 using Newtonsoft.Json.Linq;
-using NetWorkHelper;
 
 namespace SLC1_N
 {
@@ -222,7 +221,7 @@ namespace SLC1_N
                 catch (Exception ex)
                 {
                     Console.WriteLine("CH1状态机更新错误: " + ex.Message + " ,行号" + ex.StackTrace);
-                    selnoviaLog.Instance.Error("CH1状态机更新错误 ,行号" + ex.StackTrace + " ", exception: ex);
+                    selnoviaLog.Instance.Error("CH1状态机更新错误 ,行号" + ex.StackTrace + " ", ex: ex);
                 }
             }
         }
@@ -248,7 +247,7 @@ namespace SLC1_N
                 catch (Exception ex)
                 {
                     Console.WriteLine("CH2状态机更新错误: " + ex.Message + " ,行号" + ex.StackTrace);
-                    selnoviaLog.Instance.Error("CH2状态机更新错误 ,行号" + ex.StackTrace + " ", exception: ex);
+                    selnoviaLog.Instance.Error("CH2状态机更新错误 ,行号" + ex.StackTrace + " ", ex: ex);
                 }
             }
         }
@@ -271,7 +270,7 @@ namespace SLC1_N
                 catch (Exception ex)
                 {
                     Console.WriteLine("CH3状态机更新错误: " + ex.Message + " ,行号" + ex.StackTrace);
-                    selnoviaLog.Instance.Error("CH3状态机更新错误 ,行号" + ex.StackTrace + " ", exception: ex);
+                    selnoviaLog.Instance.Error("CH3状态机更新错误 ,行号" + ex.StackTrace + " ", ex: ex);
                 }
             }
         }
@@ -294,7 +293,7 @@ namespace SLC1_N
                 catch (Exception ex)
                 {
                     Console.WriteLine("CH4状态机更新错误: " + ex.Message + " ,行号" + ex.StackTrace);
-                    selnoviaLog.Instance.Error("CH4状态机更新错误 ,行号" + ex.StackTrace + " ", exception: ex);
+                    selnoviaLog.Instance.Error("CH4状态机更新错误 ,行号" + ex.StackTrace + " ", ex: ex);
                 }
             }
         }
@@ -555,6 +554,7 @@ namespace SLC1_N
                         CH1TestRecord.Code = tb_CH1Code.Text;
                         bool comp1 = true;
                         bool r_outflow = false;
+                        CH1TestRecord.AddRecord();
                         //分析继续检测：打开并且OK并且次数小于设定次数
                         if (false == m_result)
                         {
@@ -563,7 +563,6 @@ namespace SLC1_N
                         else if ((m_ContinueTest)&& comp1)
                         {
                             CH1testCount++;
-                            CH1TestRecord.AddRecord();
                             if (CH1testCount >= m_ContinueTestCount)
                             {
                                 r_outflow = true;
@@ -593,14 +592,14 @@ namespace SLC1_N
                             if (m_MESswitch)
                             {
                                 var result = chuzhan(1,tb_CH1Code.Text,m_ActionName,m_Tools, G_CHECKFLOWID, m_result);
-                                if (result.OK)
+                                if (result.flag)
                                 {
                                     SetLabelText(lb_CH1MES_OUTstatus, "PASS", Color.Green);
                                 }
                                 else
                                 {
                                     SetLabelText(lb_CH1MES_OUTstatus, "NG", Color.Red);
-                                    SetUITextBox(tb_CH1MainMessage, "CH1 出站NG:" + result.ng);
+                                    SetUITextBox(tb_CH1MainMessage, "CH1 出站NG:" + result.errorMessage);
                                 }
                             }
                             //出站PLC后加信号

@@ -8,6 +8,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using System.Collections.Generic;
 
 namespace SLC1_N
 {
@@ -25,6 +26,7 @@ namespace SLC1_N
 
         private void Save_Click(object sender, EventArgs e)
         {
+            List<string> commands = new List<string>();
             if (CH1LeakCompe.Text.Length > 0)
             {
                 // Step1：将数值实参的值转换为字节数组
@@ -36,6 +38,7 @@ namespace SLC1_N
                 // The hex is appended with no space, so 1.0 gives "01 10 04 3E 00 02 0400003F80".
                 // The CH2 block uses the same layout with a first byte of 02.
                 string CMD = "01 10 04 3E 00 02 04" + CH2;
+                commands.Add(CMD);
             }
             if (CH2LeakCompe.Text.Length > 0)
             {
@@ -46,16 +49,19 @@ namespace SLC1_N
                 // Step3：调换16位合成二进制数据的顺序
                 string CH2 = CH1.Substring(4, 4) + CH1.Substring(0, 4);
                 string CMD = "02 10 04 3E 00 02 04" + CH2;
+                commands.Add(CMD);
             }
-            SetLeakCompen();
+            SetLeakCompen(commands);
         }
         //设置漏气补偿
-        private void SetLeakCompen()
+        private void SetLeakCompen(List<string> commands)
         {
+            commands.ForEach(SendCommand);
         }
 
         private void Compensation_Click(object sender, EventArgs e)
         {
+            List<string> commands = new List<string>();
             if (CH1PreCompensation.Text.Length > 0)
             {
                 // Step1：将数值实参的值转换为字节数组
@@ -66,6 +72,7 @@ namespace SLC1_N
                 string CH2 = CH1.Substring(4, 4) + CH1.Substring(0, 4);
                 // Same encoding as the leak coefficients, with 04 05 in place of 04 3E.
                 string CMD = "01 10 04 05 00 02 04" + CH2;
+                commands.Add(CMD);
             }
             if (CH2PreCompensation.Text.Length > 0)
             {
@@ -76,13 +83,24 @@ namespace SLC1_N
                 // Step3：调换16位合成二进制数据的顺序
                 string CH2 = CH1.Substring(4, 4) + CH1.Substring(0, 4);
                 string CMD = "02 10 04 05 00 02 04" + CH2;
+                commands.Add(CMD);
             }
-            SetPressCompen();
+            SetPressCompen(commands);
         }
 
         //设置压力补偿
-        private void SetPressCompen()
+        private void SetPressCompen(List<string> commands)
         {
+            commands.ForEach(SendCommand);
+        }
+
+        // 命令 "站号 10 地址 00 02 04" + 两个寄存器（低字在前），写到站号（01/02）对应通道的仪器
+        private void SendCommand(string command)
+        {
+            string hex = command.Replace(" ", "");
+            int address = Convert.ToInt32(hex.Substring(4, 4), 16);
+            int[] values = { Convert.ToInt32(hex.Substring(14, 4), 16), Convert.ToInt32(hex.Substring(18, 4), 16) };
+            (hex.Substring(0, 2) == "01" ? Form1.f1.LL28CH1client : Form1.f1.LL28CH2client).writeRegisters(address, values);
         }
     }
 }

@@ -39,18 +39,18 @@ namespace SLC1_N
         private readonly Action<string> onErrorReceived;
         private readonly Action<string> onStatusUpdate;
 
-        public SaomaClient(string ip, int iport, int icodeLength,
-                           Action<string> ionDataReceived,
-                           Action<string> ionError,
-                           Action<string> ionStatusUpdate)
+        public SaomaClient(string serverIp, int serverPort, int codeLength,
+                           Action<string> onCodeReceived,
+                           Action<string> onErrorOccurred,
+                           Action<string> onConnectionStatusChanged)
         {
-            ipAddress = ip;
-            port = iport;
-            codeLength = icodeLength;
+            ipAddress = serverIp;
+            port = serverPort;
+            this.codeLength = codeLength;
 
-            onDataReceived = ionDataReceived;
-            onErrorReceived = ionError;
-            onStatusUpdate = ionStatusUpdate;
+            onDataReceived = onCodeReceived;
+            onErrorReceived = onErrorOccurred;
+            onStatusUpdate = onConnectionStatusChanged;
         }
 
         public bool Connect()

@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+
+namespace SLC1_N
+{
+    /// <summary>
+    /// 一个通道一种压力模式（正压 P / 负压 N）的仪器测试参数
+    /// </summary>
+    public class yiqiParam
+    {
+        public int fulltime, balantime, testtime1, exhausttime, delaytime1, delaytime2, relievedelay, evolume;
+        public int fptoplimit, fplowlimit, balanpremax, balanpremin, leaktoplimit, leaklowlimit, punit, lunit;
+        public bool opmode;
+
+        /// <summary>
+        /// 从地址 1006 起写入仪器的 23 个寄存器，排列与 Electricity.BtnUpload_Click 相同
+        /// </summary>
+        public int[] GetArray()
+        {
+            List<int> values = new List<int> { fulltime * 10, balantime * 10, testtime1 * 10, exhausttime * 10, relievedelay, delaytime1, delaytime2 };
+            foreach (float value in new float[] { fptoplimit, fplowlimit, balanpremax, balanpremin, leaktoplimit, leaklowlimit, evolume })
+            {
+                byte[] data = BitConverter.GetBytes(value);
+                values.Add(BitConverter.ToUInt16(data, 0));
+                values.Add(BitConverter.ToUInt16(data, 2));
+            }
+            values.Add(punit);
+            values.Add(lunit);
+            return values.ToArray();
+        }
+    }
+}
