@@ -163,7 +163,7 @@ namespace SLC1_N
         {
             var (isActivated, expiryTime) = ReadActivationStatus();
           
-            return isActivated && expiryTime == DateTime.MaxValue;
+            return isActivated && expiryTime >= DateTime.MaxValue.AddSeconds(-1);
         }
 
         /// <summary>

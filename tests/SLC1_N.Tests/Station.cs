@@ -84,7 +84,7 @@ public sealed class Station
         return (string)box.Invoke(new Func<string>(() =>
         {
             string text = Field<string>(box, "msgbox_text");
-            Button button = Field<Button[]>(box, "buttons")?.FirstOrDefault(b => b?.DialogResult == answer);
+            Button button = Field<Button[]>(box, "buttons")?.FirstOrDefault(b => b?.Text == answer.ToString());
             if (button != null) button.PerformClick(); else box.Close();
             return text;
         }));
