@@ -87,7 +87,7 @@ namespace SLC1_N
             }
 
             this.rbt_PpressureMode.Checked = config.GetValue<bool>("rbt_PpressureMode", true);
-            this.rbt_NpressureMode.Checked = config.GetValue<bool>("rbt_NpressureMode", true);
+            this.rbt_NpressureMode.Checked = config.GetValue<bool>("rbt_NpressureMode", false);
 
             string ppOrn = "P";
             if (this.rbt_PpressureMode.Checked)
