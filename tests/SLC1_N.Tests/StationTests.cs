@@ -264,7 +264,7 @@ public class StationTests
         {
             Assert.Equal("MES在线", Text(Main, "lb_MESswitch"));
             Assert.Equal(System.Drawing.Color.Green, UI(() => Find<Control>(Main, "pb_MESswitch").BackColor));
-            Assert.Equal((false, "0"), (Form1.chuzhan(1, "NEVERIN1", "", "", "", true).flag, "0"));
+            Assert.False(Form1.chuzhan(1, "NEVERIN1", "", "", "", true).flag);
             Task<string> ch2 = Task.Run(() => Cycle(2, "MESCODE2"));
             Assert.Equal("OK", Cycle(1, "MESCODE1"));
             Assert.Equal("NG", ch2.Result);
