@@ -6,7 +6,8 @@ cd "$(dirname "$0")"
 dotnet build src/SLC1_N.csproj -v q -nologo
 dotnet build stubs/Simulator -v q -nologo
 mkdir -p run
-[ -f run/config.json ] || cp stubs/Simulator/config.json run/
+# 结果文件放在 run/Storage：FilePath 用绝对路径（相对路径在 Mono 下与程序拼接的 "\\" 不相容）
+[ -f run/config.json ] || sed "s|\"FilePath\": \"Storage\"|\"FilePath\": \"$PWD/run/Storage\"|" stubs/Simulator/config.json > run/config.json
 exec unshare -n sh -c '
   ip link set lo up
   cd run
