@@ -722,6 +722,7 @@ DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), code,(LL28CH4client.ArrRegister[6]
                 LL28CH4client?.Dispose();
                 LL28CH4client = null;
                 e.Cancel = false;
+                FormClosing -= Form1_FormClosing;   // Application.Exit 会再次触发 FormClosing，不再询问
                 System.Windows.Forms.Application.Exit();
             }
             else
