@@ -59,6 +59,7 @@ namespace SLC1_N
             {
                 if (HCPLC_client?.Connected == true)
                 {
+                    if (msg >= 1012 && msg <= 1015) coilSaoma[msg - 1012] = mode;   // 测试参数界面打开时显示的扫码线圈
                     // 创建写入任务
                     var writeTask = Task.Run(() =>
                     {
@@ -221,7 +222,7 @@ namespace SLC1_N
                 catch (Exception ex)
                 {
                     Console.WriteLine("CH1状态机更新错误: " + ex.Message + " ,行号" + ex.StackTrace);
-                    selnoviaLog.Instance.Error("CH1状态机更新错误 ,行号" + ex.StackTrace + " ", ex: ex);
+                    selnoviaLog.Instance.Error("CH1状态机更新错误 ,行号" + ex.StackTrace + " ", exception: ex);
                 }
             }
         }
@@ -247,7 +248,7 @@ namespace SLC1_N
                 catch (Exception ex)
                 {
                     Console.WriteLine("CH2状态机更新错误: " + ex.Message + " ,行号" + ex.StackTrace);
-                    selnoviaLog.Instance.Error("CH2状态机更新错误 ,行号" + ex.StackTrace + " ", ex: ex);
+                    selnoviaLog.Instance.Error("CH2状态机更新错误 ,行号" + ex.StackTrace + " ", exception: ex);
                 }
             }
         }
@@ -270,7 +271,7 @@ namespace SLC1_N
                 catch (Exception ex)
                 {
                     Console.WriteLine("CH3状态机更新错误: " + ex.Message + " ,行号" + ex.StackTrace);
-                    selnoviaLog.Instance.Error("CH3状态机更新错误 ,行号" + ex.StackTrace + " ", ex: ex);
+                    selnoviaLog.Instance.Error("CH3状态机更新错误 ,行号" + ex.StackTrace + " ", exception: ex);
                 }
             }
         }
@@ -293,7 +294,7 @@ namespace SLC1_N
                 catch (Exception ex)
                 {
                     Console.WriteLine("CH4状态机更新错误: " + ex.Message + " ,行号" + ex.StackTrace);
-                    selnoviaLog.Instance.Error("CH4状态机更新错误 ,行号" + ex.StackTrace + " ", ex: ex);
+                    selnoviaLog.Instance.Error("CH4状态机更新错误 ,行号" + ex.StackTrace + " ", exception: ex);
                 }
             }
         }

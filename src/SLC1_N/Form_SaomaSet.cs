@@ -12,18 +12,13 @@ namespace SLC1_N
 {
     public partial class Form_SaomaSet : Form
     {
-        /// <summary>
-        /// Which scanners the screen is for; the menu only opens it with "SerialPort" (the four
-        /// serial scanners). The TCP scanners keep their own config.json keys.
-        /// </summary>
-        private readonly string mode;
         private readonly ComboBox[] cbPorts;
         private readonly ComboBox[] cbBauds;
 
+        /// <param name="mode">the menu opens it with "SerialPort": the four serial scanners</param>
         public Form_SaomaSet(string mode)
         {
             InitializeComponent();
-            this.mode = mode;
             cbPorts = new[] { cb_Port1, cb_Port2, cb_Port3, cb_Port4 };
             cbBauds = new[] { cb_Baud1, cb_Baud2, cb_Baud3, cb_Baud4 };
         }

@@ -179,7 +179,7 @@ namespace SLC1_N
         /// <summary>
         /// 记录错误信息
         /// </summary>
-        public void Error(string message, Exception ex = null) => Write(LogLevel.LOG_ERROR, message, ex);
+        public void Error(string message, Exception exception = null) => Write(LogLevel.LOG_ERROR, message, exception);
         
         /// <summary>
         /// 记录XXX信息

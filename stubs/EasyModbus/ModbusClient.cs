@@ -14,19 +14,16 @@ namespace EasyModbus
         NetworkStream stream;
         System.IO.Ports.SerialPort serial;
         ushort transaction;
+        const byte UnitIdentifier = 1;
+        const int ConnectionTimeout = 1000;
 
         public string IPAddress { get; set; } = "127.0.0.1";
         public int Port { get; set; } = 502;
         public bool Connected { get; private set; }
-        public byte UnitIdentifier { get; set; } = 1;
-        public int ConnectionTimeout { get; set; } = 1000;
         public string SerialPort { get; set; }
         public int Baudrate { get; set; } = 9600;
         public Parity Parity { get; set; } = Parity.Even;
         public StopBits StopBits { get; set; } = StopBits.One;
-
-        public ModbusClient() { }
-        public ModbusClient(string ipAddress, int port) { IPAddress = ipAddress; Port = port; }
 
         public void Connect(string ip, int port) { IPAddress = ip; Port = port; Connect(); }
 

@@ -66,11 +66,6 @@ namespace Microsoft.Office.Interop.Excel
         }
         public void Close(object SaveChanges, object Filename, object RouteWorkbook)
         {
-            if (SaveChanges is bool save && save)
-            {
-                if (Filename is string f) Name = f;
-                Save();
-            }
             owner.Books.Remove(this);
         }
     }

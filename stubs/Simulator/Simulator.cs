@@ -2,7 +2,7 @@
  * Stand-in for the station's devices: four LL28 leak testers (Modbus TCP, port 502), the PLC
  * (Modbus TCP), two TCP barcode scanners and the UDP tester search on 127.0.0.255:9999. Listens on
  * loopback addresses only, read from config.json.
- * Usage: DeviceSimulator.exe [config.json] [leak1 leak2 leak3 leak4] [--testers ip1,ip2,ip3,ip4]
+ * Usage: DeviceSimulator.exe [config.json]
  * Console commands: leak <ch> <value> | scan <1|2> <barcode> | start <ch> | quit
  */
 using System;
@@ -84,21 +84,7 @@ namespace DeviceSimulator
         static void Main(string[] args)
         {
             Console.OutputEncoding = new UTF8Encoding(false);
-            string config = "config.json", testers = null;
-            var leaks = new List<float>();
-            for (int i = 0; i < args.Length; i++)
-            {
-                if (args[i] == "--testers" && i + 1 < args.Length) testers = args[++i];
-                else if (float.TryParse(args[i], NumberStyles.Float, CultureInfo.InvariantCulture, out var f)) leaks.Add(f);
-                else config = args[i];
-            }
-            var sim = new Simulator(config);
-            if (testers != null)
-            {
-                var ips = testers.Split(',');
-                for (int i = 0; i < 4 && i < ips.Length; i++) sim.Testers[i].Ip = ips[i].Trim();
-            }
-            for (int i = 0; i < 4 && i < leaks.Count; i++) sim.Testers[i].Leak = leaks[i];
+            var sim = new Simulator(args.Length > 0 ? args[0] : "config.json");
             sim.Start();
             Console.WriteLine(sim);
             Console.WriteLine("命令: leak <ch> <value> | scan <1|2> <barcode> | start <ch> | quit");

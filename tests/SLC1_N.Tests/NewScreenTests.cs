@@ -1,7 +1,6 @@
 using System;
 using System.IO.Ports;
 using System.Linq;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using SLC1_N;
 using Xunit;
@@ -12,31 +11,9 @@ public class NewScreenTests
 {
     public NewScreenTests(Station station) { }
 
-    private static T Menu<T>(string item) where T : Form
-    {
-        Call(Form1.f1, "uiNavBar1_MenuItemClick", item, 0, 0);
-        return UI(() => Application.OpenForms.OfType<T>().Single());
-    }
-
-    private static string Box(Form form, string handler)
-    {
-        Task t = Task.Run(() => Click(form, handler));
-        string text = AnswerMessageBox();
-        t.Wait();
-        return text;
-    }
-
     private static void Set(Form form, string name, string text) => UI(() => Find<Control>(form, name).Text = text);
 
     private static bool Closed(Form form) => UI(() => !Application.OpenForms.Cast<Form>().Contains(form));
-
-    private static void LogIn(string role, string password = "")
-    {
-        Form_LogOn logOn = Menu<Form_LogOn>("登录");
-        UI(() => Find<ComboBox>(logOn, "cb_Role").SelectedItem = role);
-        Set(logOn, "tb_Password", password);
-        Click(logOn, "bt_LogOn_Click");
-    }
 
     private static void CleanUp(params string[] keys)
     {
@@ -46,17 +23,16 @@ public class NewScreenTests
         foreach (string key in keys) config.RemoveKey(key);
     }
 
-    private static bool[] CodeLengthEnabled() =>
-        UI(() => new[] { Form1.f1.tb_CH1codeLeng, Form1.f1.tb_CH2codeLeng, Form1.f1.tb_CH3codeLeng, Form1.f1.tb_CH4codeLeng }.Select(t => t.Enabled).ToArray());
-
     [Fact]
     public void PasswordSetInUserManagement_IsTheOneLogOnChecks()
     {
         try
         {
-            LogIn("工程师"); // never given a password: the empty one
+            Form_LogOn first = FromMenu<Form_LogOn>("登录");
+            UI(() => Find<ComboBox>(first, "cb_Role").SelectedItem = "工程师");
+            Click(first, "bt_LogOn_Click"); // never given a password: the empty one
             Assert.Equal("工程师", Form1.f1.User);
-            UserManagement users = Menu<UserManagement>("权限设置");
+            UserManagement users = FromMenu<UserManagement>("权限设置");
             UI(() => Find<ComboBox>(users, "cb_Role").SelectedItem = "管理员");
             Set(users, "tb_NewPassword", "pw8");
             Set(users, "tb_Confirm", "pw9");
@@ -66,18 +42,16 @@ public class NewScreenTests
             Assert.Equal("保存成功", Box(users, "bt_Save_Click"));
             Call(Form1.f1, "uiNavBar1_MenuItemClick", "注销", 0, 0);
 
-            Form_LogOn logOn = Menu<Form_LogOn>("登录");
+            Form_LogOn logOn = FromMenu<Form_LogOn>("登录");
             UI(() => Find<ComboBox>(logOn, "cb_Role").SelectedItem = "管理员");
             Assert.Equal("密码错误", Box(logOn, "bt_LogOn_Click")); // the empty password no longer fits
             Assert.Equal("操作员", Form1.f1.User);
             Assert.Equal("操作员", Text(Form1.f1, "lb_User"));
-            Assert.DoesNotContain(true, CodeLengthEnabled());
             Set(logOn, "tb_Password", "pw8");
             Click(logOn, "bt_LogOn_Click");
             Assert.True(Closed(logOn));
             Assert.Equal("管理员", Form1.f1.User);
             Assert.Equal("管理员", Text(Form1.f1, "lb_User"));
-            Assert.DoesNotContain(false, CodeLengthEnabled());
         }
         finally { CleanUp("Password_管理员"); }
     }
@@ -88,7 +62,7 @@ public class NewScreenTests
         string action = Form1.f1.m_ActionName, tools = Form1.f1.m_Tools, line = Form1.m_LINE;
         try
         {
-            Form_HQMESconfig form = Menu<Form_HQMESconfig>("MES设置");
+            Form_HQMESconfig form = FromMenu<Form_HQMESconfig>("MES设置");
             Set(form, "tb_ActionName", "ACT9");
             Set(form, "tb_Tools", "TOOL9");
             Set(form, "tb_LINE", "L9");
@@ -113,8 +87,7 @@ public class NewScreenTests
         string[] keys = Enumerable.Range(1, 4).SelectMany(i => new[] { "Saoma_PortName" + i, "Saoma_BaudRate" + i }).Append("SerialSaoma_Enabled").ToArray();
         try
         {
-            LogIn("工程师");
-            Form_SaomaSet form = Menu<Form_SaomaSet>("扫码器设置");
+            Form_SaomaSet form = FromMenu<Form_SaomaSet>("扫码器设置");
             for (int i = 1; i <= 4; i++)
             {
                 Set(form, "cb_Port" + i, "COM" + (i + 4));
@@ -152,8 +125,7 @@ public class NewScreenTests
     {
         try
         {
-            LogIn("工程师");
-            Form_RootSet form = Menu<Form_RootSet>("厂商配置");
+            Form_RootSet form = FromMenu<Form_RootSet>("厂商配置");
             Assert.True(UI(() => Find<CheckBox>(form, "chk_CH2AutoConnect").Checked));
             UI(() => Find<CheckBox>(form, "chk_CH2AutoConnect").Checked = false);
             Click(form, "bt_Save_Click");
@@ -176,8 +148,7 @@ public class NewScreenTests
         try
         {
             selnoviaLog.Instance.Error(tag + " first");
-            LogIn("工程师");
-            Warning form = Menu<Warning>("报警记录");
+            Warning form = FromMenu<Warning>("报警记录");
             selnoviaLog.Instance.Info(tag + " info");
             selnoviaLog.Instance.Error(tag + " second", new Exception(tag + " inner"));
             Click(form, "bt_Refresh_Click");

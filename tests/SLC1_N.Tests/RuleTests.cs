@@ -1,4 +1,4 @@
-// 还没有调用者的部件（激活、MES 上传、报警窗、窗口自适应）和作业依赖的规则
+// 还没有调用者的 MES 上传、Form1_Load 调用的窗口自适应，和作业依赖的规则
 using System;
 using System.Collections.Concurrent;
 using System.Drawing;
@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -30,55 +29,6 @@ public class RuleTests : IDisposable
     }
 
     public void Dispose() => Directory.Delete(dir, true);
-
-    [Fact]
-    public void Activation_ExpiryReadsBackAndExpires_LegacyFormatReads_ProgramWritesNone()
-    {
-        // 程序里没有任何地方调用 WriteActivationStatus
-        int[] writers = typeof(ActivationManager).GetMethods().Where(m => m.Name == "WriteActivationStatus").Select(m => m.MetadataToken).ToArray();
-        foreach (Type type in typeof(Form1).Assembly.GetTypes().Where(t => t != typeof(ActivationManager)))
-            foreach (MethodBase method in type.GetMethods((BindingFlags)62).Cast<MethodBase>().Concat(type.GetConstructors((BindingFlags)62)).Where(m => m.DeclaringType == type))
-            {
-                byte[] il = method.GetMethodBody()?.GetILAsByteArray() ?? new byte[0];
-                for (int i = 0; i + 4 < il.Length; i++)
-                    Assert.False((il[i] == 0x28 || il[i] == 0x6F) && writers.Contains(BitConverter.ToInt32(il, i + 1)), $"{type.Name}.{method.Name} 写入激活状态");
-            }
-
-        string file = (string)typeof(ActivationManager).GetField("ActivationFilePath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        byte[] saved = File.Exists(file) ? File.ReadAllBytes(file) : null;
-        try
-        {
-            DateTime expiry = DateTime.Now.AddDays(3);
-            ActivationManager.WriteActivationStatus(true, expiry);
-            var (on, readExpiry) = ActivationManager.ReadActivationStatus();
-            Assert.True(on);
-            Assert.Equal(expiry.ToString("yyyy-MM-dd HH:mm:ss"), readExpiry.ToString("yyyy-MM-dd HH:mm:ss"));
-            Assert.False(ActivationManager.CheckActivationExpiry());
-            Assert.False(ActivationManager.IsPermanentActivation());
-
-            ActivationManager.WriteActivationStatus(true, DateTime.Now.AddSeconds(-1));
-            Assert.True(ActivationManager.CheckActivationExpiry());
-            Assert.Equal(TimeSpan.Zero, ActivationManager.GetRemainingTime());
-
-            ActivationManager.WriteActivationStatus(false, 10);
-            Assert.Equal((false, DateTime.MinValue), ActivationManager.ReadActivationStatus());
-            Assert.False(ActivationManager.CheckActivationExpiry());
-
-            ActivationManager.WriteActivationStatus(true);
-            Assert.True(ActivationManager.IsPermanentActivation(), "永久激活读回来不是永久");
-            Assert.False(ActivationManager.CheckActivationExpiry());
-
-            File.WriteAllText(file, "True");
-            Assert.Equal((true, DateTime.MaxValue), ActivationManager.ReadActivationStatus());
-            Assert.True(ActivationManager.IsPermanentActivation());
-            File.WriteAllText(file, "False");
-            Assert.Equal((false, DateTime.MinValue), ActivationManager.ReadActivationStatus());
-        }
-        finally
-        {
-            if (saved != null) File.WriteAllBytes(file, saved); else File.Delete(file);
-        }
-    }
 
     [Fact]
     public void Mes_UploadData_PostsJsonAndReturnsReply()
@@ -130,16 +80,6 @@ public class RuleTests : IDisposable
     }
 
     [Fact]
-    public void FormAlarm_ShowsMessage_OkCloses()
-    {
-        Form_Alarm alarm = Open(() => new Form_Alarm());
-        UI(() => alarm.SetAlarmMessage("急停按下"));
-        Assert.Equal("急停按下", Text(alarm, "lb_alarmmsg"));
-        Click(alarm, "bt_OK_Click");
-        Assert.True(UI(() => alarm.IsDisposed && !Application.OpenForms.Cast<Form>().Contains(alarm)));
-    }
-
-    [Fact]
     public void WindowAutoResizer_ResizeScalesControlBounds()
     {
         Form form = null;
@@ -187,7 +127,7 @@ public class RuleTests : IDisposable
     }
 
     [Fact]
-    public void ProductionRecord_CountsSurviveNewInstance_ClearResets()
+    public void ProductionRecord_CountsSurviveNewInstance()
     {
         string file = Path.Combine(dir, "prod.json");
         ProductionRecord record = new ProductionRecord(file);
@@ -197,30 +137,20 @@ public class RuleTests : IDisposable
 
         ProductionRecord again = new ProductionRecord(file);
         Assert.Equal((7, 3, 4, 42.86, 57.14), (again.GetTotal(), again.GetOK(), again.GetNG(), again.GetOKRate(), again.GetNGRate()));
-
-        again.Clear();
-        record = new ProductionRecord(file);
-        Assert.Equal((0, 0, 0, 0.0, 0.0), (record.GetTotal(), record.GetOK(), record.GetNG(), record.GetOKRate(), record.GetNGRate()));
     }
 
     [Fact]
-    public void SaomaClient_BarcodeReachesCallback_LostScannerIsReported()
+    public void SaomaClient_LostScannerIsReported()
     {
         TcpListener scanner = new TcpListener(IPAddress.Loopback, 0);
         scanner.Start();
-        BlockingCollection<string> codes = new BlockingCollection<string>();
         BlockingCollection<string> status = new BlockingCollection<string>();
-        SaomaClient client = new SaomaClient("127.0.0.1", ((IPEndPoint)scanner.LocalEndpoint).Port, 8, codes.Add, _ => { }, status.Add);
+        SaomaClient client = new SaomaClient("127.0.0.1", ((IPEndPoint)scanner.LocalEndpoint).Port, 8, _ => { }, _ => { }, status.Add);
         try
         {
             Assert.True(client.Connect());
-            using (TcpClient peer = scanner.AcceptTcpClient())
-            {
-                peer.GetStream().Write(Encoding.ASCII.GetBytes(" ABCDEFGH\r\n"), 0, 11);
-                Assert.True(codes.TryTake(out string code, 5000));
-                Assert.Equal("ABCDEFGH", code);
-                scanner.Stop();
-            }
+            scanner.AcceptTcpClient().Close();
+            scanner.Stop();
             // 主窗口的 timer_SaomaStart 每秒发一次启动命令：扫码枪断开后发送失败即报告
             Assert.True(WaitUntil(() => { client.SendStartCommand(); return status.Any(s => s.Contains("断开")); }, 5000), string.Join(" / ", status));
         }

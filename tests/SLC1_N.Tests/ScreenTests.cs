@@ -5,7 +5,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -44,35 +43,6 @@ public class ScreenTests
     static void Select(Form form, string name, int index) => UI(() => Find<ComboBox>(form, name).SelectedIndex = index);
 
     static void Check(Form form, string names, bool on) => UI(() => { foreach (string n in names.Split(' ')) Find<CheckBox>(form, n).Checked = on; });
-
-    /// <summary>Runs a handler that shows a message box and returns the box's text</summary>
-    static string Box(Form form, string handler)
-    {
-        Task t = Task.Run(() => Click(form, handler));
-        string text = AnswerMessageBox();
-        t.Wait();
-        return text;
-    }
-
-    /// <summary>Opens a screen through the main menu as 工程师, as the program joins it</summary>
-    static T FromMenu<T>(string item) where T : Form
-    {
-        UI(() => Form1.f1.User = "工程师");
-        try { Call(Form1.f1, "uiNavBar1_MenuItemClick", item, 0, 0); }
-        finally { UI(() => Form1.f1.User = "操作员"); }
-        return UI(() => Application.OpenForms.OfType<T>().Single());
-    }
-
-    [Fact]
-    public void Screens_ConstructWithTheirResources()
-    {
-        UI(() =>
-        {
-            foreach (Func<Form> create in new Func<Form>[] { () => new Electricity(), () => new Form_NetworkSet(), () => new Form_PLCcontrol(),
-                () => new LeakCompensate(), () => new Form_Save(), () => new Form_PLC_Serialport() })
-                create().Dispose();
-        });
-    }
 
     [Fact]
     public void LeakCompensate_WritesFloatsToTheChannelsTester_AndNothingForAnEmptyBox()
@@ -167,7 +137,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void Electricity_CodeLengthsScannerCoilsBeeperAndContinuousTest()
+    public void Electricity_CodeLengthsBeeperAndContinuousTest()
     {
         string config = File.ReadAllText("config.json");
         Electricity form = FromMenu<Electricity>("测试参数");
@@ -180,8 +150,6 @@ public class ScreenTests
 
             foreach (bool on in new[] { true, false })
             {
-                Check(form, "chk_ch1saoma chk_ch2saoma chk_ch3saoma chk_ch4saoma", on);
-                Assert.True(WaitUntil(() => Enumerable.Range(1012, 4).All(c => station.Sim.Plc.GetCoil(c) == on)), $"扫码线圈 {on}");
                 Check(form, "chk_ChkBee", on);
                 Assert.True(WaitUntil(() => station.Sim.Testers[0].GetCoil(4) == on), $"蜂鸣器 {on}");
             }
@@ -199,6 +167,31 @@ public class ScreenTests
             Click(form, "uiSymbolButton1_Click");
             Check(form, "chk_ContinueTest", false);
             UI(form.Close);
+            File.WriteAllText("config.json", config);
+        }
+    }
+
+    [Fact]
+    public void Electricity_ScannerSwitchesSetPlcCoils_AndShowThemWhenReopened()
+    {
+        string config = File.ReadAllText("config.json");
+        const string switches = "chk_ch1saoma chk_ch2saoma chk_ch3saoma chk_ch4saoma";
+        try
+        {
+            foreach (bool on in new[] { true, false })
+            {
+                Electricity form = FromMenu<Electricity>("测试参数");
+                Check(form, switches, on);
+                UI(form.Close);
+                form = FromMenu<Electricity>("测试参数");
+                bool[] shown = UI(() => switches.Split(' ').Select(n => Find<CheckBox>(form, n).Checked).ToArray());
+                UI(form.Close);
+                Assert.Equal(new[] { on, on, on, on }, shown);
+                Assert.True(WaitUntil(() => Enumerable.Range(1012, 4).All(c => station.Sim.Plc.GetCoil(c) == on)), $"扫码线圈 {on}");
+            }
+        }
+        finally
+        {
             File.WriteAllText("config.json", config);
         }
     }

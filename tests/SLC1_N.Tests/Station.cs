@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using DeviceSimulator;
 using Newtonsoft.Json.Linq;
@@ -88,6 +89,24 @@ public sealed class Station
             if (button != null) button.PerformClick(); else box.Close();
             return text;
         }));
+    }
+
+    /// <summary>运行一个会弹出消息框的处理程序，返回消息框的文字</summary>
+    public static string Box(Form form, string handler)
+    {
+        Task t = Task.Run(() => Click(form, handler));
+        string text = AnswerMessageBox();
+        t.Wait();
+        return text;
+    }
+
+    /// <summary>以工程师身份从主菜单打开一个窗口，和程序自己打开它一样</summary>
+    public static T FromMenu<T>(string item) where T : Form
+    {
+        UI(() => Form1.f1.User = "工程师");
+        try { Call(Form1.f1, "uiNavBar1_MenuItemClick", item, 0, 0); }
+        finally { UI(() => Form1.f1.User = "操作员"); }
+        return UI(() => Application.OpenForms.OfType<T>().Single());
     }
 
     /// <summary>在界面线程上新建一个窗口并显示</summary>
