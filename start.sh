@@ -12,4 +12,4 @@ exec unshare -n sh -c '
   ip link set lo up
   cd run
   (sleep 2; MONO_IOMAP=all mono ../src/bin/Debug/net48/SLC1_N.exe) &
-  exec mono ../stubs/Simulator/bin/Debug/net48/DeviceSimulator.exe config.json "$@"' sh "$@"
+  exec mono ../stubs/Simulator/bin/Debug/net48/DeviceSimulator.exe config.json'
