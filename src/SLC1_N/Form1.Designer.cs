@@ -669,6 +669,7 @@ namespace SLC1_N
             this.uiHeaderButton1.Location = new System.Drawing.Point(1190, 0);
             this.uiHeaderButton1.Name = "uiHeaderButton1";
             this.uiHeaderButton1.Size = new System.Drawing.Size(90, 28);
+            this.uiHeaderButton1.TabStop = false;
             this.uiHeaderButton1.Text = "退出";
             this.uiHeaderButton1.UseVisualStyleBackColor = true;
             this.uiHeaderButton1.Click += new System.EventHandler(this.uiHeaderButton1_Click);

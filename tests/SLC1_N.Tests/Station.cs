@@ -21,6 +21,8 @@ public sealed class Station
     public static readonly string WorkDir = Path.Combine(Path.GetTempPath(), "slc1n-" + Guid.NewGuid().ToString("N").Substring(0, 8));
     public readonly Simulator Sim;
     public Form1 Main => Form1.f1;
+    /// <summary>主窗口启动时有焦点的控件</summary>
+    public Control StartFocus;
 
     public Station()
     {
@@ -43,6 +45,7 @@ public sealed class Station
         ui.SetApartmentState(ApartmentState.STA);
         ui.Start();
         Assert.True(WaitUntil(() => Form1.f1 != null && Form1.f1.Visible && Form1.f1.LL28CH4client?.isRunning == true, 30000), "主窗口未启动");
+        StartFocus = UI(() => Main.ActiveControl);
     }
 
     public static bool WaitUntil(Func<bool> condition, int timeoutMs = 15000)

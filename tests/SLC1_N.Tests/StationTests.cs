@@ -5,6 +5,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using SLC1_N;
@@ -194,12 +195,14 @@ public class StationTests
     [Fact]
     public void KeyboardWedge_FillsTheFirstEmptyCodeBox()
     {
-        Assert.Equal("OK", Cycle(1, null, () =>
+        Assert.Equal("OK", Cycle(1, null, () => UI(() =>
         {
-            Control box = Find<Control>(Main, "tb_CH3Code");
-            foreach (char c in "WEDGE001\r")
-                Call(Main, "tb_CHxCode_KeyPress", box, new KeyPressEventArgs(c));
-        }));
+            // 按键从窗口启动时的焦点进入消息循环（没有窗口管理器，SendKeys 找不到活动窗口，所以直接交给 X11 驱动）
+            station.StartFocus.Focus();
+            typeof(SendKeys).GetMethod("Parse", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { "WEDGE001{ENTER}" });
+            object keys = typeof(SendKeys).GetField("keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("SendInput", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new[] { station.StartFocus.Handle, keys });
+        })));
         Assert.Equal("WEDGE001", UI(() => Grid(1).Rows[0].Cells[1].Value));
     }
 
