@@ -45,7 +45,7 @@ public sealed class Station
         ui.SetApartmentState(ApartmentState.STA);
         ui.Start();
         Assert.True(WaitUntil(() => Form1.f1 != null && Form1.f1.Visible && Form1.f1.LL28CH4client?.isRunning == true, 30000), "主窗口未启动");
-        StartFocus = UI(() => Main.ActiveControl);
+        Assert.True(WaitUntil(() => (StartFocus = UI(() => Main.ActiveControl)) != null), "主窗口没有焦点");
     }
 
     public static bool WaitUntil(Func<bool> condition, int timeoutMs = 15000)
