@@ -119,7 +119,10 @@ internal class JsonConfig
     /// </summary>
     public Dictionary<string, object> GetAllValues()
     {
-        return js_configData.ToObject<Dictionary<string, object>>();
+        lock (js_fileLock)
+        {
+            return js_configData.ToObject<Dictionary<string, object>>();
+        }
     }
 
     /// <summary>
@@ -157,7 +160,10 @@ internal class JsonConfig
     /// </summary>
     public string ShowAllValues()
     {
-        return JsonConvert.SerializeObject(js_configData, Formatting.Indented);
+        lock (js_fileLock)
+        {
+            return JsonConvert.SerializeObject(js_configData, Formatting.Indented);
+        }
     }
 
 

@@ -42,10 +42,17 @@ namespace C_Windows_1
             //发送请求并获取相应回应数据
             HttpWebResponse hwbRes = (HttpWebResponse)hwbReq.GetResponse();
             System.IO.StreamReader streamReader = new System.IO.StreamReader(hwbRes.GetResponseStream(), Encoding.UTF8); //将请求响应结果转换成字符流  
-            string requstResult = streamReader.ReadToEnd();//读取请求响应结果  
-            hwbRes.Close();
-            streamReader.Close();
-            return requstResult;
+            try
+            {
+                string requstResult = streamReader.ReadToEnd();//读取请求响应结果  
+                return requstResult;
+            }
+            finally
+            {
+                // 读取出错时也关闭回应，不占住连接
+                hwbRes.Close();
+                streamReader.Close();
+            }
         }
 
         #region 数据上传到MES

@@ -91,6 +91,7 @@ namespace SLC1_N
                         // 计算数据范围
                         double maxValue = leakageValues.Max() * 1.1;
                         double minValue = Math.Max(0, leakageValues.Min() * 0.9); // 确保最小值不为负
+                        if (maxValue <= minValue) maxValue = minValue + 1; // 泄漏量全为0时范围不为0
 
                         // 绘制标题
                         using (Font titleFont = new Font("Arial", 16, FontStyle.Bold))
@@ -133,7 +134,7 @@ namespace SLC1_N
                             for (int i = 0; i < leakageValues.Count; i++)
                             {
                                 double value = leakageValues[i];
-                                int x = margin + (chartWidth * i / (leakageValues.Count - 1));
+                                int x = margin + (chartWidth * i / Math.Max(1, leakageValues.Count - 1)); // 只有一个点时画在起点
                                 int y = imgHeight - margin - (int)(chartHeight * (value - minValue) / (maxValue - minValue));
 
                                 // 绘制线条连接点
@@ -162,10 +163,11 @@ namespace SLC1_N
                         // 添加图例
                         using (Font legendFont = new Font("Arial", 10))
                         using (Brush legendBrush = new SolidBrush(Color.Black))
+                        using (Pen legendPen = new Pen(Color.Blue, 2))
                         {
                            
                             graphics.DrawString("泄漏量趋势", legendFont, legendBrush, imgWidth - 150, margin);
-                            graphics.DrawLine(new Pen(Color.Blue, 2), imgWidth - 170, margin + 10, imgWidth - 140, margin + 10);
+                            graphics.DrawLine(legendPen, imgWidth - 170, margin + 10, imgWidth - 140, margin + 10);
                             graphics.FillEllipse(Brushes.Red, imgWidth - 145, margin + 6, 8, 8);
                           
                         }

@@ -127,8 +127,8 @@ namespace SLC1_N
                     int[] LeakLowLimitNum = Fun_SplitBytes(float.Parse(tb_Leaklowlimit.Text));
                     int[] EvolumeNum = Fun_SplitBytes(float.Parse(tb_Evolume.Text));
 
-                    int[] iArray = new int[] {   Convert.ToInt32(tb_FullTime.Text)*10, Convert.ToInt32(tb_BalanTime.Text) * 10, Convert.ToInt32(tb_TestTime1.Text) * 10,
-                     Convert.ToInt32(tb_ExhaustTime.Text)*10,Convert.ToInt32(tb_RelieveDelay.Text), Convert.ToInt32(tb_DelayTime1.Text),Convert.ToInt32(tb_DelayTime2.Text),TopLimitNum[0],TopLimitNum[1],LowLimitNum[0],LowLimitNum[1],
+                    int[] iArray = new int[] {   Convert.ToInt32(Convert.ToDouble(tb_FullTime.Text)*10), Convert.ToInt32(Convert.ToDouble(tb_BalanTime.Text) * 10), Convert.ToInt32(Convert.ToDouble(tb_TestTime1.Text) * 10),
+                     Convert.ToInt32(Convert.ToDouble(tb_ExhaustTime.Text)*10),Convert.ToInt32(tb_RelieveDelay.Text), Convert.ToInt32(tb_DelayTime1.Text),Convert.ToInt32(tb_DelayTime2.Text),TopLimitNum[0],TopLimitNum[1],LowLimitNum[0],LowLimitNum[1],
                      BalanPreTopLimitNum[0],BalanPreTopLimitNum[1],BalanPreLowLimitNum[0],BalanPreLowLimitNum[1],LeakTopLimitNum[0],LeakTopLimitNum[1],LeakLowLimitNum[0],LeakLowLimitNum[1],EvolumeNum[0],EvolumeNum[1],
                     cb_PUnit.SelectedIndex,cb_LUnit.SelectedIndex};
                     switch (cb_MachineNum.SelectedIndex)
@@ -328,20 +328,20 @@ namespace SLC1_N
                 config.SetValue(string.Format("{0}", CH) + PorN + "opmode" + i, true);
             }
 
-            Form1.f1.GetYiqiParam(CH, PorN).fulltime = Convert.ToInt32(tb_FullTime.Text);
-            Form1.f1.GetYiqiParam(CH, PorN).balantime = Convert.ToInt32(tb_BalanTime.Text);
-            Form1.f1.GetYiqiParam(CH,PorN).testtime1= Convert.ToInt32(tb_TestTime1.Text);
-            Form1.f1.GetYiqiParam(CH,PorN).exhausttime= Convert.ToInt32(tb_ExhaustTime.Text);
+            Form1.f1.GetYiqiParam(CH, PorN).fulltime = Convert.ToDouble(tb_FullTime.Text);
+            Form1.f1.GetYiqiParam(CH, PorN).balantime = Convert.ToDouble(tb_BalanTime.Text);
+            Form1.f1.GetYiqiParam(CH,PorN).testtime1= Convert.ToDouble(tb_TestTime1.Text);
+            Form1.f1.GetYiqiParam(CH,PorN).exhausttime= Convert.ToDouble(tb_ExhaustTime.Text);
             Form1.f1.GetYiqiParam(CH,PorN).delaytime1= Convert.ToInt32(tb_DelayTime1.Text);
             Form1.f1.GetYiqiParam(CH, PorN).delaytime2 = Convert.ToInt32(tb_DelayTime2.Text);
             Form1.f1.GetYiqiParam(CH, PorN).relievedelay = Convert.ToInt32(tb_RelieveDelay.Text);
-            Form1.f1.GetYiqiParam(CH,PorN).evolume=Convert.ToInt32(tb_Evolume.Text);
-            Form1.f1.GetYiqiParam(CH,PorN).fptoplimit= Convert.ToInt32(tb_FPtoplimit.Text);
-            Form1.f1.GetYiqiParam(CH,PorN).fplowlimit= Convert.ToInt32(tb_FPlowlimit.Text);
-            Form1.f1.GetYiqiParam(CH,PorN).balanpremax= Convert.ToInt32(tb_BalanPreMax.Text);
-            Form1.f1.GetYiqiParam(CH,PorN).balanpremin= Convert.ToInt32(tb_BalanPreMin.Text);
-            Form1.f1.GetYiqiParam(CH, PorN).leaktoplimit = Convert.ToInt32(tb_Leaktoplimit.Text);
-            Form1.f1.GetYiqiParam(CH, PorN).leaklowlimit = Convert.ToInt32(tb_Leaklowlimit.Text);
+            Form1.f1.GetYiqiParam(CH,PorN).evolume=Convert.ToDouble(tb_Evolume.Text);
+            Form1.f1.GetYiqiParam(CH,PorN).fptoplimit= Convert.ToDouble(tb_FPtoplimit.Text);
+            Form1.f1.GetYiqiParam(CH,PorN).fplowlimit= Convert.ToDouble(tb_FPlowlimit.Text);
+            Form1.f1.GetYiqiParam(CH,PorN).balanpremax= Convert.ToDouble(tb_BalanPreMax.Text);
+            Form1.f1.GetYiqiParam(CH,PorN).balanpremin= Convert.ToDouble(tb_BalanPreMin.Text);
+            Form1.f1.GetYiqiParam(CH, PorN).leaktoplimit = Convert.ToDouble(tb_Leaktoplimit.Text);
+            Form1.f1.GetYiqiParam(CH, PorN).leaklowlimit = Convert.ToDouble(tb_Leaklowlimit.Text);
             Form1.f1.GetYiqiParam(CH,PorN).punit = cb_PUnit.SelectedIndex;
             Form1.f1.GetYiqiParam(CH,PorN).lunit = cb_LUnit.SelectedIndex;
             Form1.f1.GetYiqiParam(CH, PorN).opmode = rbt_VolumeMode.Checked;

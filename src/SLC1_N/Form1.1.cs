@@ -200,5 +200,18 @@ namespace SLC1_N
                    $" 测试时间{client.ArrRegister[8] / 10.0}s 排气时间{client.ArrRegister[9] / 10.0}s" +
                    $" 测试压力{client.readFloatF2(57)}{LabelText($"lb_CH{CH}_PressureUnit")} 泄漏量{leak}";
         }
+
+        /// <summary>
+        /// 一次测试的 CSV 行（AddCSV、AddCSVLiXianNg 写在时间之后）：条形码,充气时间,平衡时间,测试时间,排气时间,测试压力,泄漏量,测试结果
+        /// </summary>
+        internal string GetCsvLine(int CH, string code)
+        {
+            LL28Client client = new[] { LL28CH1client, LL28CH2client, LL28CH3client, LL28CH4client }[CH - 1];
+            string LabelText(string name) => Controls.Find(name, true)[0].Text;
+            string leak = client.readFloatF2(38);
+            leak = leak.ToDouble(0) > 2000 ? LeakNG_ARP(leak) : leak + LabelText($"lb_CH{CH}_SmallLeakUnit");
+            return string.Join(",", code, client.ArrRegister[6] / 10.0 + "s", client.ArrRegister[7] / 10.0 + "s", client.ArrRegister[8] / 10.0 + "s",
+                client.ArrRegister[9] / 10.0 + "s", LabelText($"lb_CH{CH}_TestPressure") + LabelText($"lb_CH{CH}_PressureUnit"), leak, LabelText($"lb_CH{CH}_Result"));
+        }
     }
 }

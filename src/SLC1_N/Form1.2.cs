@@ -877,7 +877,7 @@ namespace SLC1_N
                 }
                 if (filesave.CSV)
                 {
-                    AddCSV(CH, result);
+                    AddCSV(CH, result, code);
                 }
 
 

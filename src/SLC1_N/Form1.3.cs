@@ -913,9 +913,10 @@ namespace SLC1_N
 
                     if (m_MESswitch)
                     {
+                        string code = tb_CH1Code.Text;   // 在界面线程上取条码，入站在后台线程
                         Task.Run(() =>
                         {
-                            var (isSuccess, errorMsg) = ruzhan(tb_CH1Code.Text, m_ActionName, m_Tools);
+                            var (isSuccess, errorMsg) = ruzhan(code, m_ActionName, m_Tools);
                             if (isSuccess)
                             {
                                 SetLabelText(lb_CH1MES_INstatus, "PASS", Color.Green);
@@ -1016,9 +1017,10 @@ namespace SLC1_N
 
                     if (m_MESswitch)
                     {
+                        string code = tb_CH2Code.Text;   // 在界面线程上取条码，入站在后台线程
                         Task.Run(() =>
                         {
-                            var (isSuccess, errorMsg) = ruzhan(tb_CH2Code.Text, m_ActionName, m_Tools);
+                            var (isSuccess, errorMsg) = ruzhan(code, m_ActionName, m_Tools);
                             if (isSuccess)
                             {
                                 SetLabelText(lb_CH2MES_INstatus, "PASS", Color.Green);

@@ -50,10 +50,11 @@ namespace SLC1_N
 
                     if (m_MESswitch)
                     {
+                        string code = tb_CH3Code.Text;   // 在界面线程上取条码，入站在后台线程
                         Task.Run(() =>
                         {
                             //mes入站
-                            var (result3, msg) = ruzhan(tb_CH3Code.Text, m_ActionName, m_Tools);
+                            var (result3, msg) = ruzhan(code, m_ActionName, m_Tools);
                             if (result3) { SetLabelText(lb_CH3MES_INstatus, "PASS", Color.Green);
                                 if (HCPLC_client.Connected)
                                 {
@@ -153,10 +154,11 @@ namespace SLC1_N
 
                     if (m_MESswitch)
                     {
+                        string code = tb_CH4Code.Text;   // 在界面线程上取条码，入站在后台线程
                         Task.Run(() =>
                         {
                             //mes入站
-                            var (result3, msg) = ruzhan(tb_CH4Code.Text, m_ActionName, m_Tools);
+                            var (result3, msg) = ruzhan(code, m_ActionName, m_Tools);
                             if (result3)
                             {
                                 SetLabelText(lb_CH4MES_INstatus, "PASS", Color.Green);
@@ -269,18 +271,18 @@ namespace SLC1_N
 
         private void tb_CH1codeLeng_TextChanged(object sender, EventArgs e)
         {
-            if (tcpSaoma_Enabled && saomaClient1 != null && !tb_CH1codeLeng.Text.IsNullOrEmpty())
+            if (tcpSaoma_Enabled && saomaClient1 != null && int.TryParse(tb_CH1codeLeng.Text, out int codeLength))
             {
 
-                saomaClient1.codeLength = System.Convert.ToInt32(tb_CH1codeLeng.Text);
+                saomaClient1.codeLength = codeLength;
             }
         }
 
         private void tb_CH2codeLeng_TextChanged(object sender, EventArgs e)
         {
-            if (tcpSaoma_Enabled && saomaClient2 != null && !tb_CH2codeLeng.Text.IsNullOrEmpty())
+            if (tcpSaoma_Enabled && saomaClient2 != null && int.TryParse(tb_CH2codeLeng.Text, out int codeLength))
             {
-                saomaClient2.codeLength = System.Convert.ToInt32(tb_CH2codeLeng.Text);
+                saomaClient2.codeLength = codeLength;
             }
         }
 
@@ -431,8 +433,8 @@ namespace SLC1_N
                     string csnValue = jsonInfo1.GetValue("DATA")?.ToString() ?? "";
                     JObject jsonInfo2 = (JObject)JsonConvert.DeserializeObject(csnValue);
 
-                    string CSN = jsonInfo2.GetValue("CSN")?.ToString() ?? "";
-                    G_CHECKFLOWID = jsonInfo2.GetValue("G_CHECKFLOWID")?.ToString() ?? "";
+                    string CSN = jsonInfo2?.GetValue("CSN")?.ToString() ?? "";   // 回复没有 DATA 时 jsonInfo2 为 null
+                    G_CHECKFLOWID = jsonInfo2?.GetValue("G_CHECKFLOWID")?.ToString() ?? "";
                     H_MSG = jsonInfo1.GetValue("H_MSG")?.ToString() ?? "";
                     G_RET_DATA = jsonInfo1.GetValue("G_RET_DATA")?.ToString() ?? "";
                     NeedLoad = jsonInfo1.GetValue("NeedLoad")?.ToString() ?? "";

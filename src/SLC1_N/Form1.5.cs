@@ -141,7 +141,7 @@ namespace SLC1_N
             }
             catch (Exception ex)
             {
-                Console.WriteLine("PLC连接异常: " + ex.Message);
+                MessageBox.Show("PLC连接异常: " + ex.Message);
             }
         }
         private void bt_PLCRefresh_Click(object sender, EventArgs e)

@@ -198,8 +198,9 @@ namespace SLC1_N
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                selnoviaLog.Instance.Error($"TCP扫码枪{CH}条码处理异常 ,行号" + ex.StackTrace + " ", ex);
             }
         }
         private void RunMachine(CancellationToken token)
@@ -311,38 +312,38 @@ namespace SLC1_N
             for (int CH = 1; CH <= 4; CH++)
             {
                 // 正压参数
-                GetYiqiParam(CH, "P").fulltime = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Pfulltime" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "P").balantime = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Pbalantime" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "P").testtime1 = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Ptesttime1" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "P").exhausttime = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Pexhausttime" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "P").fulltime = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Pfulltime" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "P").balantime = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Pbalantime" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "P").testtime1 = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Ptesttime1" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "P").exhausttime = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Pexhausttime" + (i).ToString(), "0"));
                 GetYiqiParam(CH, "P").delaytime1 = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Pdelaytime1" + (i).ToString(), "0"));
                 GetYiqiParam(CH, "P").delaytime2 = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Pdelaytime2" + (i).ToString(), "0"));
                 GetYiqiParam(CH, "P").relievedelay = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Prelievedelay" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "P").evolume = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Pevolume" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "P").fptoplimit = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Pfptoplimit" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "P").fplowlimit = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Pfplowlimit" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "P").balanpremax = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Pbalanpremax" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "P").balanpremin = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Pbalanpremin" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "P").leaktoplimit = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Pleaktoplimit" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "P").leaklowlimit = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Pleaklowlimit" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "P").evolume = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Pevolume" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "P").fptoplimit = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Pfptoplimit" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "P").fplowlimit = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Pfplowlimit" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "P").balanpremax = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Pbalanpremax" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "P").balanpremin = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Pbalanpremin" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "P").leaktoplimit = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Pleaktoplimit" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "P").leaklowlimit = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Pleaklowlimit" + (i).ToString(), "0"));
                 GetYiqiParam(CH, "P").punit = myconfig.GetValue<int>($"{CH}" + "Ppunit" + (i).ToString(), 0);
                 GetYiqiParam(CH, "P").lunit = myconfig.GetValue<int>($"{CH}" + "Plunit" + (i).ToString(), 0);
                 GetYiqiParam(CH, "P").opmode = myconfig.GetValue<bool>($"{CH}" + "Popmode" + (i).ToString(), false);
                 // 负压参数
-                GetYiqiParam(CH, "N").fulltime = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Nfulltime" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "N").balantime = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Nbalantime" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "N").testtime1 = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Ntesttime1" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "N").exhausttime = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Nexhausttime" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "N").fulltime = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Nfulltime" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "N").balantime = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Nbalantime" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "N").testtime1 = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Ntesttime1" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "N").exhausttime = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Nexhausttime" + (i).ToString(), "0"));
                 GetYiqiParam(CH, "N").delaytime1 = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Ndelaytime1" + (i).ToString(), "0"));
                 GetYiqiParam(CH, "N").delaytime2 = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Ndelaytime2" + (i).ToString(), "0"));
                 GetYiqiParam(CH, "N").relievedelay = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Nrelievedelay" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "N").evolume = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Nevolume" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "N").fptoplimit = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Nfptoplimit" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "N").fplowlimit = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Nfplowlimit" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "N").balanpremax = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Nbalanpremax" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "N").balanpremin = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Nbalanpremin" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "N").leaktoplimit = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Nleaktoplimit" + (i).ToString(), "0"));
-                GetYiqiParam(CH, "N").leaklowlimit = Convert.ToInt32(myconfig.GetValue<string>($"{CH}" + "Nleaklowlimit" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "N").evolume = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Nevolume" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "N").fptoplimit = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Nfptoplimit" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "N").fplowlimit = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Nfplowlimit" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "N").balanpremax = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Nbalanpremax" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "N").balanpremin = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Nbalanpremin" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "N").leaktoplimit = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Nleaktoplimit" + (i).ToString(), "0"));
+                GetYiqiParam(CH, "N").leaklowlimit = Convert.ToDouble(myconfig.GetValue<string>($"{CH}" + "Nleaklowlimit" + (i).ToString(), "0"));
                 GetYiqiParam(CH, "N").punit = myconfig.GetValue<int>($"{CH}" + "Npunit" + (i).ToString(), 0);
                 GetYiqiParam(CH, "N").lunit = myconfig.GetValue<int>($"{CH}" + "Nlunit" + (i).ToString(), 0);
                 GetYiqiParam(CH, "N").opmode = myconfig.GetValue<bool>($"{CH}" + "Nopmode" + (i).ToString(), false);

@@ -228,6 +228,8 @@ namespace SLC1_N
         private void AddExcel(int CH, bool result, string code)
         {
             Console.WriteLine("AddExcel code: " + code);
+            Microsoft.Office.Interop.Excel.Application excel = null;
+            Microsoft.Office.Interop.Excel.Workbook wBook = null;
             try
             {
                 try
@@ -261,8 +263,7 @@ namespace SLC1_N
                     string code1 = CH.ToString() + "_" + day + ".xls";
                     FilePath += code1;
 
-                    Microsoft.Office.Interop.Excel.Application excel = new Microsoft.Office.Interop.Excel.Application();
-                    Microsoft.Office.Interop.Excel.Workbook wBook = null;
+                    excel = new Microsoft.Office.Interop.Excel.Application();
 
                     if (!File.Exists(FilePath))
                     {
@@ -369,6 +370,9 @@ DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), code,(LL28CH4client.ArrRegister[6]
                 }
                 catch (Exception ex)
                 {
+                    // 出错时也关闭工作簿、退出 Excel，不留下后台 Excel 进程（工作簿可能已经关闭）
+                    try { wBook?.Close(false, Type.Missing, Type.Missing); } catch (Exception) { }
+                    excel?.Quit();
                     MessageBox.Show("Excel写入错误:" + ex.Message);
 
 
@@ -416,10 +420,10 @@ DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), code,(LL28CH4client.ArrRegister[6]
                         FilePath += "离线OK\\";
                         day = "2_" + day;
                     }
-                    else if (CH == 3)
+                    else
                     {
                         FilePath += "离线OK\\";
-                        day = "3_" + day;
+                        day = CH + "_" + day;
                     }
                 }
                 else
@@ -437,7 +441,7 @@ DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), code,(LL28CH4client.ArrRegister[6]
                     else
                     {
                         FilePath += "离线NG\\";
-                        day = "3_" + day;
+                        day = CH + "_" + day;
                     }
                 }
                 if (!Directory.Exists(FilePath))
@@ -457,19 +461,17 @@ DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), code,(LL28CH4client.ArrRegister[6]
 
                 StreamWriter CsvInfo = new StreamWriter(FilePath, true, Encoding.UTF8);
                 string testTime = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
-                if (CH == 1)
-                {
-                    CsvInfo.Write(lb_CH1_Result.Text + "\n");//原参数
-                }
+                CsvInfo.Write(testTime + "," + GetCsvLine(CH, code) + "\n");//原参数
                 CsvInfo.Flush();
                 CsvInfo.Close();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                selnoviaLog.Instance.Error($"AddCSVLiXianNg写入错误 CH{CH}: {ex.Message}", ex);
             }
         }
 
-        private void AddCSV(int CH, bool IsSpot)
+        private void AddCSV(int CH, bool IsSpot, string code)
         {
             try
             {
@@ -502,7 +504,7 @@ DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), code,(LL28CH4client.ArrRegister[6]
                     else
                     {
                         FilePath += "在线OK\\";
-                        day = "3_" + day;
+                        day = CH + "_" + day;
                     }
                 }
                 else
@@ -520,15 +522,15 @@ DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), code,(LL28CH4client.ArrRegister[6]
                     else
                     {
                         FilePath += "在线NG\\";
-                        day = "3_" + day;
+                        day = CH + "_" + day;
                     }
                 }
                 if (!Directory.Exists(FilePath))
                 {
                     Directory.CreateDirectory(FilePath);
                 }
-                string code = day + ".csv";
-                FilePath += code;
+                string code1 = day + ".csv";
+                FilePath += code1;
                 if (!File.Exists(FilePath))
                 {
 
@@ -541,21 +543,13 @@ DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), code,(LL28CH4client.ArrRegister[6]
 
                 StreamWriter CsvInfo = new StreamWriter(FilePath, true, Encoding.UTF8);
                 string testTime = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
-                if (CH == 1)
-                {
-                    CsvInfo.Write(lb_CH1_Result.Text + "\n");//原参数
-                }
-                if (CH == 2)
-                {
-                    CsvInfo.Write(lb_CH2_Result.Text + ",");//原参数
-                    CsvInfo.Write(lb_CH2BigLeak.Text + ",");//原参数
-                    CsvInfo.Write(lb_CH2_Result.Text + "\n");//原参数
-                }
+                CsvInfo.Write(testTime + "," + GetCsvLine(CH, code) + "\n");//原参数
                 CsvInfo.Flush();
                 CsvInfo.Close();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                selnoviaLog.Instance.Error($"AddCSV写入错误 CH{CH}: {ex.Message}", ex);
             }
         }
         private void Display(int CH, bool result, string code, string mode)

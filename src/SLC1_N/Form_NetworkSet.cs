@@ -2,11 +2,11 @@
  * Shows and controls the network links of four instrument channels whose client objects live on
  * the main form Form1.f1, and finds their addresses by UDP broadcast. A 500 ms UI timer copies
  * each client's running state and the four per-channel address fields into labels. The reconnect
- * handlers reconnect to whatever address the label shows, save it to config.json and copy it back
- * to Form1.f1. A search click opens a broadcast socket, sends one datagram to port 9999 and starts
- * a background listener. The listener appends every reply to a text buffer and re-parses the whole
- * buffer into the address fields, which are its only link to the UI because it never touches
- * controls.
+ * handlers reconnect to the address the label shows (the address in use when a search got no reply
+ * for that channel), save it to config.json and copy it back to Form1.f1. A search click opens a
+ * broadcast socket, sends one datagram to port 9999 and starts a background listener. The
+ * listener appends every reply to a text buffer and re-parses the whole buffer into the address
+ * fields, which are its only link to the UI because it never touches controls.
  */
 using System;
 using System.Collections.Generic;
@@ -29,7 +29,7 @@ namespace SLC1_N
         private Thread UDPlisten;//创建UDP监听线程
         /// <summary>
         /// Per-channel addresses shown by the timer: seeded from the clients on load, cleared when
-        /// a new search starts, and rewritten by the listener thread on every reply.
+        /// a new search starts, and rewritten together by the listener thread on every reply.
         /// </summary>
         private string ch1ipaddress = null;
         private string ch2ipaddress = null;
@@ -128,12 +128,13 @@ namespace SLC1_N
         private void CH1TCPReCon_Click(object sender, EventArgs e)
         {
             bt_CH1TCPReconnect.Enabled = false;//禁用连接服务器按钮，防止误操作
+            if (lb_CH1IP.Text == "") lb_CH1IP.Text = Form1.f1.ch1ipaddress;//搜索时该通道没有回复：用正在使用的地址
 
             //先断开服务器连接，重新建立服务器连接
             Form1.f1.LL28CH1client?.Stop();
             // Order is Stop, Disconnect, Connect to the label's address, Start; the label holds
             // the last value copied from ch1ipaddress, so after a search this is the discovered
-            // address.
+            // address, or the address in use if this channel did not reply.
             Form1.f1.LL28CH1client?.Disconnect();
             Form1.f1.LL28CH1client?.Connect(lb_CH1IP.Text);
             Form1.f1.LL28CH1client?.Start();
@@ -155,6 +156,7 @@ namespace SLC1_N
 
         private void CH2TCPReCon_Click(object sender, EventArgs e)
         {
+            if (lb_CH2IP.Text == "") lb_CH2IP.Text = Form1.f1.ch2ipaddress;//搜索时该通道没有回复：用正在使用的地址
             //先断开服务器连接，重新建立服务器连接
             Form1.f1.LL28CH2client?.Stop();
             Form1.f1.LL28CH2client?.Disconnect();
@@ -175,6 +177,7 @@ namespace SLC1_N
 
         private void bt_CH3TCPReconnect_Click(object sender, EventArgs e)
         {
+            if (lb_CH3IP.Text == "") lb_CH3IP.Text = Form1.f1.ch3ipaddress;//搜索时该通道没有回复：用正在使用的地址
             Form1.f1.LL28CH3client?.Stop();
             Form1.f1.LL28CH3client?.Disconnect();
             Form1.f1.LL28CH3client?.Connect(lb_CH3IP.Text);
@@ -194,6 +197,7 @@ namespace SLC1_N
 
         private void bt_CH4TCPReconnect_Click(object sender, EventArgs e)
         {
+            if (lb_CH4IP.Text == "") lb_CH4IP.Text = Form1.f1.ch4ipaddress;//搜索时该通道没有回复：用正在使用的地址
             Form1.f1.LL28CH4client?.Stop();
             Form1.f1.LL28CH4client?.Disconnect();
             Form1.f1.LL28CH4client?.Connect(lb_CH4IP.Text);
@@ -416,14 +420,15 @@ namespace SLC1_N
                     return;
 
                 // Runs on the listener thread and rebuilds all four fields from the full buffer;
-                // fields are cleared first, so only channels present in the buffer get an address.
+                // only channels present in the buffer get an address. The buffer is parsed into
+                // locals first, so the UI timer never reads a field cleared halfway through.
                 Console.WriteLine($"UDP_recvdata: {UDP_recvdata}");
 
                 // 每次解析前清空IP地址
-                ch1ipaddress = null;
-                ch2ipaddress = null;
-                ch3ipaddress = null;
-                ch4ipaddress = null;
+                string ip1 = null;
+                string ip2 = null;
+                string ip3 = null;
+                string ip4 = null;
 
                 // 按\n分割数据
                 string[] lines = UDP_recvdata.Split('\n');
@@ -441,28 +446,31 @@ namespace SLC1_N
                         continue;
                     }
 
-                    // A non-numeric channel throws here and the catch below ends this pass, so
-                    // only lines before it are applied.
-                    int channel = Convert.ToInt32(keyvalue[0]);
+                    // A reply from another device whose first part is not a channel number is skipped.
+                    if (!int.TryParse(keyvalue[0], out int channel)) continue;
                     string ipaddress = keyvalue[1];
 
                     // Channel numbers other than 1 to 4 are ignored.
                     switch (channel)
                     {
                         case 1:
-                            ch1ipaddress = ipaddress;
+                            ip1 = ipaddress;
                             break;
                         case 2:
-                            ch2ipaddress = ipaddress;
+                            ip2 = ipaddress;
                             break;
                         case 3:
-                            ch3ipaddress = ipaddress;
+                            ip3 = ipaddress;
                             break;
                         case 4:
-                            ch4ipaddress = ipaddress;
+                            ip4 = ipaddress;
                             break;
                     }
                 }
+                ch1ipaddress = ip1;
+                ch2ipaddress = ip2;
+                ch3ipaddress = ip3;
+                ch4ipaddress = ip4;
             }
             catch (Exception ex)
             {

@@ -20,10 +20,16 @@ namespace SLC1_N
                 ADOX.Catalog dbCreater = new ADOX.Catalog();
                 dbCreater.Create(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + System.Environment.CurrentDirectory + "\\Config\\NGCode\\CheckCode.mdb;" + "Jet OLEDB:Engine Type=5;");
                 conn.Open();
-                string  sqlTable = "CREATE TABLE NGCode ([条码] VarChar(50),[NG次数] VarChar(20))";
-                OleDbCommand cmdTable = new OleDbCommand(sqlTable, conn);
-                cmdTable.ExecuteNonQuery();
-                conn.Close();
+                try
+                {
+                    string  sqlTable = "CREATE TABLE NGCode ([条码] VarChar(50),[NG次数] VarChar(20))";
+                    OleDbCommand cmdTable = new OleDbCommand(sqlTable, conn);
+                    cmdTable.ExecuteNonQuery();
+                }
+                finally
+                {
+                    conn.Close();   // 建表失败时也关闭连接
+                }
             }
         }
 

@@ -76,6 +76,7 @@ namespace SLC1_N
             }
             catch (Exception ex)
             {
+                tcpClient?.Close();
                 onStatusUpdate?.Invoke("连接TCP扫码枪失败: " + ex.Message);
                 return false;
             }
@@ -130,12 +131,13 @@ namespace SLC1_N
             {
                 try
                 {
-                    // While isRunning holds, a lost connection is retried through Reconnect every
-                    // 2 seconds instead of ending the loop.
+                    // A lost connection is retried once through Reconnect. On success Connect has
+                    // started a new receive thread, so this one ends; on failure isRunning stays
+                    // cleared and the loop ends after the pause.
                     if (!IsConnected)
                     {
                         onStatusUpdate?.Invoke("扫码枪连接已断开，尝试重连...");
-                        Reconnect(ipAddress, port);
+                        if (Reconnect(ipAddress, port)) return;
                         Thread.Sleep(2000);
                         continue;
                     }

@@ -8,8 +8,10 @@ namespace SLC1_N
     /// </summary>
     public class yiqiParam
     {
-        public int fulltime, balantime, testtime1, exhausttime, delaytime1, delaytime2, relievedelay, evolume;
-        public int fptoplimit, fplowlimit, balanpremax, balanpremin, leaktoplimit, leaklowlimit, punit, lunit;
+        // 时间以秒计（可有一位小数），容积和上下限是仪器的浮点数
+        public double fulltime, balantime, testtime1, exhausttime, evolume;
+        public double fptoplimit, fplowlimit, balanpremax, balanpremin, leaktoplimit, leaklowlimit;
+        public int delaytime1, delaytime2, relievedelay, punit, lunit;
         public bool opmode;
 
         /// <summary>
@@ -17,8 +19,8 @@ namespace SLC1_N
         /// </summary>
         public int[] GetArray()
         {
-            List<int> values = new List<int> { fulltime * 10, balantime * 10, testtime1 * 10, exhausttime * 10, relievedelay, delaytime1, delaytime2 };
-            foreach (float value in new float[] { fptoplimit, fplowlimit, balanpremax, balanpremin, leaktoplimit, leaklowlimit, evolume })
+            List<int> values = new List<int> { Convert.ToInt32(fulltime * 10), Convert.ToInt32(balantime * 10), Convert.ToInt32(testtime1 * 10), Convert.ToInt32(exhausttime * 10), relievedelay, delaytime1, delaytime2 };
+            foreach (float value in new double[] { fptoplimit, fplowlimit, balanpremax, balanpremin, leaktoplimit, leaklowlimit, evolume })
             {
                 byte[] data = BitConverter.GetBytes(value);
                 values.Add(BitConverter.ToUInt16(data, 0));

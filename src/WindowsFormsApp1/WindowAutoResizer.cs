@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -15,6 +16,8 @@ namespace WindowsFormsApp1
         private readonly Form _form;
         private float originalWidth;
         private float originalHeight;
+        // 本类创建的字体：换下时释放
+        private readonly HashSet<Font> createdFonts = new HashSet<Font>();
 
         public WindowAutoResizer(Form form)
         {
@@ -62,8 +65,8 @@ namespace WindowsFormsApp1
             float widthRatio = _form.Width / originalWidth;
             float heightRatio = _form.Height / originalHeight;
 
-            // 异步调整控件布局
-            await Task.Run(() => AdjustControls(widthRatio, heightRatio, _form));
+            // 在界面线程上按事件的顺序调整控件布局，最后一次的比例最后生效
+            AdjustControls(widthRatio, heightRatio, _form);
         }
 
         /// <summary>
@@ -106,7 +109,11 @@ namespace WindowsFormsApp1
                     float newFontSize = originalFontSize * heightRatio;
                     if (Math.Abs(control.Font.Size - newFontSize) > float.Epsilon)
                     {
+                        Font oldFont = control.Font;
                         control.Font = new Font(control.Font.Name, newFontSize, control.Font.Style);
+                        createdFonts.Add(control.Font);
+                        // 继承自父控件的字体不归本控件，不释放
+                        if (oldFont != container.Font && createdFonts.Remove(oldFont)) oldFont.Dispose();
                     }
 
                     // 递归调整子控件布局

@@ -71,7 +71,7 @@ public class ScreenTests
     }
 
     const string Params = "tb_FullTime tb_BalanTime tb_TestTime1 tb_ExhaustTime tb_DelayTime1 tb_DelayTime2 tb_Evolume tb_FPtoplimit tb_FPlowlimit tb_BalanPreMax tb_BalanPreMin tb_Leaktoplimit tb_Leaklowlimit";
-    const string Values = "3 2 4 1 5 6 7 250 120 40 1 8 2";
+    const string Values = "3.5 2 4 1 5 6 7.5 250 120 40 1 8.5 2";
 
     [Fact]
     public void Electricity_UploadsReadsSavesAndReloadsChannelParameters()
@@ -94,31 +94,32 @@ public class ScreenTests
             Select(form, "cb_PUnit", 1);
             Select(form, "cb_LUnit", 2);
             Click(form, "BtnUpload_Click");
-            Assert.Equal(new[] { 30, 20, 40, 10, 0, 5, 6 }, Enumerable.Range(1006, 7).Select(tester.GetRegister));
-            Assert.Equal(new[] { 250f, 120f, 40f, 1f, 8f, 2f, 7f }, new[] { 1013, 1015, 1017, 1019, 1021, 1023, 1025 }.Select(tester.GetFloat));
+            Assert.Equal(new[] { 35, 20, 40, 10, 0, 5, 6 }, Enumerable.Range(1006, 7).Select(tester.GetRegister));
+            Assert.Equal(new[] { 250f, 120f, 40f, 1f, 8.5f, 2f, 7.5f }, new[] { 1013, 1015, 1017, 1019, 1021, 1023, 1025 }.Select(tester.GetFloat));
             Assert.Equal(new[] { 1, 2 }, new[] { tester.GetRegister(1027), tester.GetRegister(1028) });
 
             Type(form, "tb_FullTime tb_Evolume", "9 ");
             Assert.Equal("输入参数格式不对", Box(form, "BtnUpload_Click"));
-            Assert.Equal(30, tester.GetRegister(1006));
+            Assert.Equal(35, tester.GetRegister(1006));
 
             Type(form, Params, new string(' ', 12));
             Select(form, "cb_PUnit", 0);
             Select(form, "cb_LUnit", 0);
-            Assert.True(WaitUntil(() => Form1.f1.LL28CH2client.ArrRegister[6] == 30 && Form1.f1.LL28CH2client.ArrRegister[28] == 2));
+            Assert.True(WaitUntil(() => Form1.f1.LL28CH2client.ArrRegister[6] == 35 && Form1.f1.LL28CH2client.ArrRegister[28] == 2));
             Click(form, "BtnRead_Click");
             Assert.Equal(Values, Texts(form, Params));
             Assert.Equal(new[] { 1, 2 }, Units());
 
-            // 保存为通道 2 正压参数 3；按参数号、正负压、通道重新读出
+            // 保存为通道 2 正压参数 3（读回的小数也保存，并交给主窗口）；按参数号、正负压、通道重新读出
             Click(form, "BtnKeep_Click");
-            Assert.Equal("3", (string)Config()["2Pfulltime3"]);
+            Assert.Equal("3.5", (string)Config()["2Pfulltime3"]);
+            Assert.Equal((3.5, 7.5), (Form1.f1.GetYiqiParam(2, "P").fulltime, Form1.f1.GetYiqiParam(2, "P").evolume));
             Select(form, "cb_ParaNum", 0);
             Assert.Equal((string)Config()["2Pfulltime1"], Text(form, "tb_FullTime"));
             Select(form, "cb_ParaNum", 2);
             Assert.Equal(Values, Texts(form, Params));
             Assert.Equal(new[] { 1, 2 }, Units());
-            foreach (var (mode, expected) in new[] { ("rbt_NpressureMode", "0"), ("rbt_PpressureMode", "3") })
+            foreach (var (mode, expected) in new[] { ("rbt_NpressureMode", "0"), ("rbt_PpressureMode", "3.5") })
             {
                 UI(() => Find<RadioButton>(form, mode).Checked = true);
                 Call(form, "rbt_PpressureModeOr_NpressureMode_Click", null, EventArgs.Empty);
@@ -126,11 +127,19 @@ public class ScreenTests
             }
             Select(form, "cb_MachineNum", 2);
             Assert.Equal("0", Text(form, "tb_FullTime"));
+
+            // 主窗口启动时（yiqiParamInit）读参数 1：保存的小数也读得进
+            Select(form, "cb_ParaNum", 0);
+            Type(form, "tb_FullTime", "2.5");
+            Click(form, "BtnKeep_Click");
+            Call(Form1.f1, "yiqiParamInit");
+            Assert.Equal(2.5, Form1.f1.GetYiqiParam(3, "P").fulltime);
         }
         finally
         {
             UI(form.Close);
             File.WriteAllText("config.json", config);
+            Call(Form1.f1, "yiqiParamInit");
             JsonConvert.PopulateObject(live, Form1.f1.GetYiqiParam(2, "P"));
             Form1.f1.LL28CH2client.writeRegisters(1006, registers);
         }
@@ -244,6 +253,14 @@ public class ScreenTests
             Click(form, "CH1TCPReCon_Click");
             Assert.True(WaitUntil(() => Text(form, "lb_CH1Communication_status") == "OK"));
             Assert.Equal(("127.0.0.11", "127.0.0.11"), ((string)Config()["ch1ipaddress"], Form1.f1.ch1ipaddress));
+
+            // 搜索时 CH1 没有回复：重连仍用正在使用的地址，不把空地址存下
+            SetField(form, "UDP_recvdata", "2:127.0.0.12\n");
+            form.ParseUDPdata();
+            Assert.True(WaitUntil(() => Text(form, "lb_CH1IP") == ""));
+            Click(form, "CH1TCPReCon_Click");
+            Assert.True(WaitUntil(() => Text(form, "lb_CH1Communication_status") == "OK"));
+            Assert.Equal(("127.0.0.11", "127.0.0.11"), ((string)Config()["ch1ipaddress"], Form1.f1.ch1ipaddress));
         }
         finally
         {
@@ -312,7 +329,7 @@ public class ScreenTests
             Click(form, "bt_PLCBreak_Click");
             Assert.Equal("未连接", Text(form, "lb_PLCCom_status"));
             UI(() => form.cb_PLCPortName.Text = "/dev/ttyNONE9");
-            Click(form, "bt_PLCConnect_Click");
+            Assert.StartsWith("PLC连接异常", Box(form, "bt_PLCConnect_Click"));
             Assert.Equal("未连接", Text(form, "lb_PLCCom_status"));
             Assert.False(plc.Connected);
             Assert.Null(Config()["PLC_PortName"]);

@@ -92,7 +92,11 @@ public class StationTests
             Assert.Contains("CH2 时间", txt);
             Assert.Contains("条形码 CYCLE002 结果NG", txt);
             Assert.Contains("泄漏量12.00Pa", txt);
-            Assert.True(File.Exists(TodayFile("在线OK/1_" + DateTime.Today.ToString("yyyyMMdd") + ".csv")));
+            // CSV 每次测试一行，列与表头相同；各通道各用一个文件
+            Assert.Matches(@"\n\d{4}/\d\d/\d\d \d\d:\d\d:\d\d,CYCLE001,([\d.]+s,){4}[-\d.]+\w+,5\.00Pa,OK\r?\n", File.ReadAllText(TodayFile("在线OK/1_" + DateTime.Today.ToString("yyyyMMdd") + ".csv")));
+            Assert.Matches(@",CYCLE002,([\d.]+s,){4}[-\d.]+\w+,12\.00Pa,NG\r?\n", File.ReadAllText(TodayFile("在线NG/2_" + DateTime.Today.ToString("yyyyMMdd") + ".csv")));
+            Call(Main, "AddCSVLiXianNg", 4, true, "OFFLINE4");
+            Assert.Contains(",OFFLINE4,", File.ReadAllText(TodayFile("离线OK/4_" + DateTime.Today.ToString("yyyyMMdd") + ".csv")));
             Assert.Equal("", Text(Main, "tb_CH1Code"));
         }
         finally
@@ -114,6 +118,7 @@ public class StationTests
             Assert.Equal(2, UI(() => Grid(3).Rows.Cast<DataGridViewRow>().Count(r => "REPEAT03".Equals(r.Cells[1].Value))));
             string txt = File.ReadAllText(TodayFile(DateTime.Today.ToString("yyyy-MM-dd") + "_3.txt"));
             Assert.Equal(2, txt.Split('\n').Count(l => l.Contains("条形码 REPEAT03 结果OK")));
+            Assert.Contains(",REPEAT03,", File.ReadAllText(TodayFile("在线OK/3_" + DateTime.Today.ToString("yyyyMMdd") + ".csv")));
             Assert.Equal((total + 1).ToString(), Text(Main, "lb_Total"));
         }
         finally
