@@ -2,7 +2,7 @@ namespace SLC1_N
 {
     partial class Form1
     {
-        // components 与 Dispose 在 Form1.1.cs、Form1.4.cs 中。
+        // components 与 Dispose 在 Form1.Startup.cs、Form1.BarcodeMes.cs 中。
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();

@@ -9,56 +9,11 @@ using EasyModbus;
 using Microsoft.Office.Interop.Excel;
 using Newtonsoft.Json;
 using Microsoft.VisualBasic;
-//******************************MES**********************************/
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
 namespace SLC1_N
 {
-    public partial class Form1 : Form
-    {
-        public enum yiqi
-        {
-            start,
-            rst,
-            prepare,
-            test,
-            finish,
-            writedate,
-            standby
-        }
-        #region 定义结构体
-        public struct RtValue
-        {
-            public bool result { get; set; }
-            public string data { get; set; }
-            public RtValue(bool Result, string Data)
-            {
-                this.result = Result;
-                this.data = Data;
-            }
-
-        }
-        public struct TestTime
-        {
-            public string startTime { get; set; }
-            public string stopTime { get; set; }
-            public TestTime(string startTime, string stopTime)
-            {
-                this.startTime = startTime;
-                this.stopTime = stopTime;
-            }
-        }
-        #endregion 
-
-        #region 声明MES中心接口
-        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-        public delegate Int32 MESBackFunc(StringBuilder data);
-        #endregion
-
-        public delegate void MySignalHandler(int msg, bool mode);
-    }
-
     public class Form_PLC_Serialport : Form
     {
         #region 设计器支持所需的方法 - 不要修改
