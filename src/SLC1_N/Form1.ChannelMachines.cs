@@ -20,16 +20,16 @@ namespace SLC1_N
         {
             switch (ch2workstation)
             {
-                case 0://开机变量
+                case yiqi.start://开机变量
                     {
                         SetLabelText(lb_CH2_Status, "启动");
                         LL28CH2client.writeCoil("0", true);
-                        ch2workstation = 2;
+                        ch2workstation = yiqi.prepare;
 
                     }
                     break;
 
-                case 1://复位代码
+                case yiqi.rst://复位代码
                     {
                         LL28CH2client.writeCoil("1", true);
                         SetProgressBar(pb_CH2progressBar, 0);
@@ -39,10 +39,10 @@ namespace SLC1_N
                         CH2TestRecord.Reset();
 
                         Thread.Sleep(200);
-                        ch2workstation = 6;
+                        ch2workstation = yiqi.standby;
                     }
                     break;
-                case 2: //准备测试代码 
+                case yiqi.prepare: //准备测试代码 
                     {
                         if (!prepareOutTime_Dictionary.ContainsKey(2))
                         {
@@ -53,7 +53,7 @@ namespace SLC1_N
                             if (DateTime.Now > prepareOutTime_Dictionary[2])
                             {
                                 prepareOutTime_Dictionary.Remove(2);
-                                ch2workstation = 0; //返回启动状态
+                                ch2workstation = yiqi.start; //返回启动状态
                                 break;
                             }
                         }
@@ -69,22 +69,22 @@ namespace SLC1_N
                         {
 
                             prepareOutTime_Dictionary.Remove(2);
-                            ch2workstation = 3; //开始检漏
+                            ch2workstation = yiqi.test; //开始检漏
 
                         }
                     }
                     break;
 
-                case 6://复位代码
+                case yiqi.standby://复位代码
                     {
                         SetLabelText(lb_CH2_Status, "待机");
                         if (LL28CH2client.ArrCoil[2])
                         {
-                            ch2workstation = 2; //开始检漏
+                            ch2workstation = yiqi.prepare; //开始检漏
                         }
                     }
                     break;
-                case 3: //检漏中
+                case yiqi.test: //检漏中
                     {
                         int result = Convert.ToInt32(LL28CH2client.ArrRegister[34]);
                         switch (result) //测试流程状态
@@ -155,18 +155,18 @@ namespace SLC1_N
                             }
                             if (resultString != "")
                             {
-                                ch2workstation = 4; //测试结果返回
+                                ch2workstation = yiqi.finish; //测试结果返回
                             }
                             else
                             {
                                 SetProgressBar(pb_CH2progressBar, 0);
-                                ch2workstation = 6;
+                                ch2workstation = yiqi.standby;
                             }
                         }
 
                     }
                     break;
-                case 4: //测试结果返回
+                case yiqi.finish: //测试结果返回
                     {
                         SetLabelText(lb_CH2_Status, "完成");
                         CH2TestTime.stopTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
@@ -224,7 +224,7 @@ namespace SLC1_N
                                     {
                                         SetLabelText(lb_CH2_Status, "加气");
                                         Thread.Sleep(5000);
-                                        ch2workstation = 0; //开始检漏
+                                        ch2workstation = yiqi.start; //开始检漏
 
                                     }
                                 }
@@ -277,12 +277,12 @@ namespace SLC1_N
                                 CH2testCount = 0;
                                 CH2TestRecord.Reset();
                                 SetUITextBox(tb_CH2Code, "");
-                                ch2workstation = 6; //检测结果返回
+                                ch2workstation = yiqi.standby; //检测结果返回
                             }
 
                             if (!ActionResult)
                             {
-                                ch2workstation = 0; //状态机回到启动前状态
+                                ch2workstation = yiqi.start; //状态机回到启动前状态
                             }
                         }
 
@@ -297,16 +297,16 @@ namespace SLC1_N
         {
             switch (ch3workstation)
             {
-                case 0://开机变量
+                case yiqi.start://开机变量
                     {
                         SetLabelText(lb_CH3_Status, "启动");
                         LL28CH3client.writeCoil("0", true);
-                        ch3workstation = 2;
+                        ch3workstation = yiqi.prepare;
 
                     }
                     break;
 
-                case 1://复位代码
+                case yiqi.rst://复位代码
                     {
                         LL28CH3client.writeCoil("1", true);
                         SetProgressBar(pb_CH3progressBar, 0);
@@ -316,10 +316,10 @@ namespace SLC1_N
                         CH3TestRecord.Reset();
 
                         Thread.Sleep(200);
-                        ch3workstation = 6;
+                        ch3workstation = yiqi.standby;
                     }
                     break;
-                case 2: //准备测试代码 
+                case yiqi.prepare: //准备测试代码 
                     {
                         if (!prepareOutTime_Dictionary.ContainsKey(3))
                         {
@@ -330,7 +330,7 @@ namespace SLC1_N
                             if (DateTime.Now > prepareOutTime_Dictionary[3])
                             {
                                 prepareOutTime_Dictionary.Remove(3);
-                                ch3workstation = 0; //返回启动状态
+                                ch3workstation = yiqi.start; //返回启动状态
                                 break;
                             }
                         }
@@ -346,22 +346,22 @@ namespace SLC1_N
                         {
 
                             prepareOutTime_Dictionary.Remove(3);
-                            ch3workstation = 3; //开始检漏
+                            ch3workstation = yiqi.test; //开始检漏
 
                         }
                     }
                     break;
 
-                case 6://复位代码
+                case yiqi.standby://复位代码
                     {
                         SetLabelText(lb_CH3_Status, "待机");
                         if (LL28CH3client.ArrCoil[2])
                         {
-                            ch3workstation = 2; //开始检漏
+                            ch3workstation = yiqi.prepare; //开始检漏
                         }
                     }
                     break;
-                case 3: //检漏中
+                case yiqi.test: //检漏中
                     {
                         int result = Convert.ToInt32(LL28CH3client.ArrRegister[34]);
                         switch (result) //测试流程状态
@@ -429,18 +429,18 @@ namespace SLC1_N
                             }
                             if (resultString != "")
                             {
-                                ch3workstation = 4; //测试结果返回
+                                ch3workstation = yiqi.finish; //测试结果返回
                             }
                             else
                             {
                                 SetProgressBar(pb_CH3progressBar, 0);
-                                ch3workstation = 6;
+                                ch3workstation = yiqi.standby;
                             }
                         }
 
                     }
                     break;
-                case 4: //测试结果返回
+                case yiqi.finish: //测试结果返回
                     {
                         SetLabelText(lb_CH3_Status, "完成");
                         CH3TestTime.stopTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
@@ -499,7 +499,7 @@ namespace SLC1_N
                                     {
                                         SetLabelText(lb_CH3_Status, "加气");
                                         Thread.Sleep(5000);
-                                        ch3workstation = 0; //开始检漏
+                                        ch3workstation = yiqi.start; //开始检漏
 
                                     }
                                 }
@@ -552,12 +552,12 @@ namespace SLC1_N
                                 CH3testCount = 0;
                                 CH3TestRecord.Reset();
                                 SetUITextBox(tb_CH3Code, "");
-                                ch3workstation = 6; //检测结果返回
+                                ch3workstation = yiqi.standby; //检测结果返回
                             }
 
                             if (!ActionResult)
                             {
-                                ch3workstation = 0; //状态机回到启动前状态
+                                ch3workstation = yiqi.start; //状态机回到启动前状态
                             }
                         }
 
@@ -572,16 +572,16 @@ namespace SLC1_N
         {
             switch (ch4workstation)
             {
-                case 0://开机变量
+                case yiqi.start://开机变量
                     {
                         SetLabelText(lb_CH4_Status, "启动");
                         LL28CH4client.writeCoil("0", true);
-                        ch4workstation = 2;
+                        ch4workstation = yiqi.prepare;
 
                     }
                     break;
 
-                case 1://复位代码
+                case yiqi.rst://复位代码
                     {
                         LL28CH4client.writeCoil("1", true);
                         SetProgressBar(pb_CH4progressBar, 0);
@@ -591,11 +591,11 @@ namespace SLC1_N
                         CH4TestRecord.Reset();
 
                         Thread.Sleep(200);
-                        ch4workstation = 6;
+                        ch4workstation = yiqi.standby;
 
                     }
                     break;
-                case 2: //准备测试代码 
+                case yiqi.prepare: //准备测试代码 
                     {
                         if (!prepareOutTime_Dictionary.ContainsKey(4))
                         {
@@ -606,7 +606,7 @@ namespace SLC1_N
                             if (DateTime.Now > prepareOutTime_Dictionary[4])
                             {
                                 prepareOutTime_Dictionary.Remove(4);
-                                ch4workstation = 0; //返回启动状态
+                                ch4workstation = yiqi.start; //返回启动状态
                                 break;
                             }
                         }
@@ -622,22 +622,22 @@ namespace SLC1_N
                         {
 
                             prepareOutTime_Dictionary.Remove(4);
-                            ch4workstation = 3; //开始检漏
+                            ch4workstation = yiqi.test; //开始检漏
 
                         }
                     }
                     break;
 
-                case 6://复位代码
+                case yiqi.standby://复位代码
                     {
                         SetLabelText(lb_CH4_Status, "待机");
                         if (LL28CH4client.ArrCoil[2])
                         {
-                            ch4workstation = 2; //开始检漏
+                            ch4workstation = yiqi.prepare; //开始检漏
                         }
                     }
                     break;
-                case 3: //检漏中
+                case yiqi.test: //检漏中
                     {
                         int result = Convert.ToInt32(LL28CH4client.ArrRegister[34]);
                         switch (result) //测试流程状态
@@ -706,18 +706,18 @@ namespace SLC1_N
                             }
                             if (resultString != "")
                             {
-                                ch4workstation = 4; //测试结果返回
+                                ch4workstation = yiqi.finish; //测试结果返回
                             }
                             else
                             {
                                 SetProgressBar(pb_CH4progressBar, 0);
-                                ch4workstation = 6;
+                                ch4workstation = yiqi.standby;
                             }
                         }
 
                     }
                     break;
-                case 4: //测试结果返回
+                case yiqi.finish: //测试结果返回
                     {
                         SetLabelText(lb_CH4_Status, "完成");
                         CH4TestTime.stopTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
@@ -778,7 +778,7 @@ namespace SLC1_N
                                     {
                                         SetLabelText(lb_CH4_Status, "加气");
                                         Thread.Sleep(5000);
-                                        ch4workstation = 0; //开始检漏
+                                        ch4workstation = yiqi.start; //开始检漏
 
                                     }
                                 }
@@ -831,12 +831,12 @@ namespace SLC1_N
                                 CH4testCount = 0;
                                 CH4TestRecord.Reset();
                                 SetUITextBox(tb_CH4Code, "");
-                                ch4workstation = 6; //检测结果返回
+                                ch4workstation = yiqi.standby; //检测结果返回
                             }
 
                             if (!ActionResult)
                             {
-                                ch4workstation = 0; //状态机回到启动前状态
+                                ch4workstation = yiqi.start; //状态机回到启动前状态
                             }
                         }
 

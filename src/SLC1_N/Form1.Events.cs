@@ -249,38 +249,38 @@ namespace SLC1_N
             {
                 if (itemText == "CH1仪器启动")
                 {
-                        ch1workstation = 0;
+                        ch1workstation = yiqi.start;
 
                 }
                 if (itemText == "CH2仪器启动")
                 {
-                        ch2workstation = 0;
+                        ch2workstation = yiqi.start;
                 }
                 if (itemText == "CH3仪器启动")
                 {
-                        ch3workstation = 0;
+                        ch3workstation = yiqi.start;
                 }
 
                 if (itemText == "CH4仪器启动")
                 {
-                    ch4workstation = 0;
+                    ch4workstation = yiqi.start;
                 }
                 if (itemText == "CH1仪器-复位")
                 {
 
-                        ch1workstation = 1;
+                        ch1workstation = yiqi.rst;
                 }
                 if (itemText == "CH2仪器-复位")
                 {
-                        ch2workstation = 1;
+                        ch2workstation = yiqi.rst;
                 }
                 if (itemText == "CH3仪器-复位")
                 {
-                        ch3workstation = 1;
+                        ch3workstation = yiqi.rst;
                 }
                 if (itemText == "CH4仪器-复位")
                 {
-                        ch4workstation = 1;
+                        ch4workstation = yiqi.rst;
                 }
                 if (itemText == "厂商配置")
                 {

@@ -32,7 +32,7 @@ namespace SLC1_N
         public bool ch1AutoConnect = true, ch2AutoConnect = true, ch3AutoConnect = true, ch4AutoConnect = true;
         private int ch1ReconnectCount, ch2ReconnectCount, ch3ReconnectCount, ch4ReconnectCount;
 
-        private int ch1workstation, ch2workstation, ch3workstation, ch4workstation;
+        private yiqi ch1workstation, ch2workstation, ch3workstation, ch4workstation;
         private int CH1testCount, CH2testCount, CH3testCount, CH4testCount;
         private readonly TestRecord CH1TestRecord = new TestRecord(1), CH2TestRecord = new TestRecord(2), CH3TestRecord = new TestRecord(3), CH4TestRecord = new TestRecord(4);
         private TestTime CH1TestTime, CH2TestTime, CH3TestTime, CH4TestTime;

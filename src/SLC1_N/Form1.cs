@@ -206,7 +206,7 @@ namespace SLC1_N
         private void RunMachine(CancellationToken token)
         {
 
-            ch1workstation = 6;
+            ch1workstation = yiqi.standby;
             while (!token.IsCancellationRequested)
             {
                 try
@@ -232,7 +232,7 @@ namespace SLC1_N
 
         private void RunMachine2(CancellationToken token)
         {
-            ch2workstation = 6;
+            ch2workstation = yiqi.standby;
             while (!token.IsCancellationRequested)
             {
                 try
@@ -255,7 +255,7 @@ namespace SLC1_N
         }
         private void RunMachine3(CancellationToken token)
         {
-            ch3workstation = 6;
+            ch3workstation = yiqi.standby;
             while (!token.IsCancellationRequested)
             {
                 try
@@ -278,7 +278,7 @@ namespace SLC1_N
         }
         private void RunMachine4(CancellationToken token)
         {
-            ch4workstation = 6;
+            ch4workstation = yiqi.standby;
             while (!token.IsCancellationRequested)
             {
                 try
@@ -379,25 +379,25 @@ namespace SLC1_N
             switch (ch1workstation)
             {
                 #region 启动
-                case 0:
+                case yiqi.start:
                     SetLabelText(lb_CH1_Status, "启动");
                     LL28CH1client.writeCoil("0", true);
-                    ch1workstation = 2;
+                    ch1workstation = yiqi.prepare;
                     break;
                 #endregion
                 #region 复位
-                case 1:
+                case yiqi.rst:
                     LL28CH1client.writeCoil("1", true);
                     SetProgressBar(pb_CH1progressBar, 0);
                     SetLabelText(lb_CH1_Status, "复位");
                     CH1testCount = 0;
                     CH1TestRecord.Reset();
                     Thread.Sleep(200);
-                    ch1workstation = 6;
+                    ch1workstation = yiqi.standby;
                     break;
                 #endregion
                 #region 准备
-                case 2:
+                case yiqi.prepare:
                     #region 5秒无条码内完成回待机
                     if (!prepareOutTime_Dictionary.ContainsKey(1))
                     {
@@ -406,7 +406,7 @@ namespace SLC1_N
                     else if (DateTime.Now > prepareOutTime_Dictionary[1])
                     {
                         prepareOutTime_Dictionary.Remove(1);
-                        ch1workstation = 0;
+                        ch1workstation = yiqi.start;
                         break;
                     }
                     #endregion
@@ -420,22 +420,22 @@ namespace SLC1_N
                     if (LL28CH1client.ArrCoil[2])
                     {
                         prepareOutTime_Dictionary.Remove(1);
-                        ch1workstation = 3;
+                        ch1workstation = yiqi.test;
                     }
                     break;
                 #endregion
                 #region 空闲
-                case 6:
+                case yiqi.standby:
                     SetLabelText(lb_CH1_Status, "待机");
                     if (LL28CH1client.ArrCoil[2])
                     {
 
-                        ch1workstation = 2;
+                        ch1workstation = yiqi.prepare;
                     }
                     break;
                 #endregion
                 #region 检测中
-                case 3:
+                case yiqi.test:
                     int m_work = Convert.ToInt32(LL28CH1client.ArrRegister[34]);
                     switch (m_work)
                     {
@@ -505,18 +505,18 @@ namespace SLC1_N
                             SetLabelText(lb_CH1_Result, "");
                         }
                         if (str != "")
-                            ch1workstation = 4;
+                            ch1workstation = yiqi.finish;
                         else
                         {
                             SetProgressBar(pb_CH1progressBar, 0);
-                            ch1workstation = 6;
+                            ch1workstation = yiqi.standby;
                         }
 
                     }
                     break;
                 #endregion
                 #region 检测完毕
-                case 4:
+                case yiqi.finish:
                     SetLabelText(lb_CH1_Status, "完成");
                     CH1TestTime.stopTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                     //读取实时压力值
@@ -573,7 +573,7 @@ namespace SLC1_N
                             {
                                 SetLabelText(lb_CH1_Status, "加气");
                                 Thread.Sleep(5000);
-                                ch1workstation = 0;
+                                ch1workstation = yiqi.start;
                             }
                         }
                         else if(false == m_ContinueTest)
@@ -613,12 +613,12 @@ namespace SLC1_N
                             CH1testCount = 0;
                             CH1TestRecord.Reset();
                             SetUITextBox(tb_CH1Code, "");
-                            ch1workstation = 6;
+                            ch1workstation = yiqi.standby;
                         }
                         //如果不是继续检测状态，则重置状态
                         if (!comp1)
                         {
-                            ch1workstation = 0;
+                            ch1workstation = yiqi.start;
                         }
                     }
                     #endregion
