@@ -134,23 +134,23 @@ namespace SLC1_N
                     switch (cb_MachineNum.SelectedIndex)
                     {
                         case 0:
-                            Form1.f1.LL28CH1client.writeRegisters(1006, iArray);
+                            Form1.f1.LL28CH1client.writeRegisters((int)_28Addr.InflationTime, iArray);
                             //本地回路1【1008 】为可变负压回路；
                             Signal_PLC_WriteCoil?.Invoke(1008, this.rbt_NpressureMode.Checked);
 
                             break;
                         case 1:
-                            Form1.f1.LL28CH2client.writeRegisters(1006, iArray);
+                            Form1.f1.LL28CH2client.writeRegisters((int)_28Addr.InflationTime, iArray);
                             //本地回路2【1009 】为可变负压回路；
                             Signal_PLC_WriteCoil?.Invoke(1009, this.rbt_NpressureMode.Checked);
                             break;
                         case 2:
-                            Form1.f1.LL28CH3client.writeRegisters(1006, iArray);
+                            Form1.f1.LL28CH3client.writeRegisters((int)_28Addr.InflationTime, iArray);
                             //本地回路3【1010 】为可变负压回路；
                             Signal_PLC_WriteCoil?.Invoke(1010, this.rbt_NpressureMode.Checked);
                             break;
                         case 3:
-                            Form1.f1.LL28CH4client.writeRegisters(1006, iArray);
+                            Form1.f1.LL28CH4client.writeRegisters((int)_28Addr.InflationTime, iArray);
                             //本地回路4【1011 】为可变负压回路；
                             Signal_PLC_WriteCoil?.Invoke(1011, this.rbt_NpressureMode.Checked);
                             break;

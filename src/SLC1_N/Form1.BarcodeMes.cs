@@ -43,7 +43,7 @@ namespace SLC1_N
                 if (okLeng && okParams)
                 {
                     CH3NowMode = "正压";
-                    LL28CH3client.writeRegisters(1006, GetYiqiParam(3, "P").GetArray());//启动的时候需要全程状态同步一次
+                    LL28CH3client.writeRegisters((int)_28Addr.InflationTime, GetYiqiParam(3, "P").GetArray());//启动的时候需要全程状态同步一次
                     Slot_PLC_WriteCoil(1010, false);//视觉H置0用作拍照启动
                     Slot_PLC_WriteCoil(1002, GetYiqiParam(3, "P").opmode);//控制仪器启动
                     Console.WriteLine("CH3Code_TextChanged()");
@@ -147,7 +147,7 @@ namespace SLC1_N
                 if (okLeng && okParams)
                 {
                     CH4NowMode = "正压";
-                    LL28CH4client.writeRegisters(1006, GetYiqiParam(4, "P").GetArray());//启动的时候需要全程状态同步一次
+                    LL28CH4client.writeRegisters((int)_28Addr.InflationTime, GetYiqiParam(4, "P").GetArray());//启动的时候需要全程状态同步一次
                     Slot_PLC_WriteCoil(1011, false);//视觉H置0用作拍照启动
                     Slot_PLC_WriteCoil(1003, GetYiqiParam(4, "P").opmode);//控制仪器启动
                     Console.WriteLine("CH4Code_TextChanged()");
@@ -556,26 +556,26 @@ namespace SLC1_N
             Task.Run(() =>
             {//CH1测试默认正压
                 CH1NowMode = "正压";
-                LL28CH1client.writeRegisters(1006, GetYiqiParam(1, "P").GetArray());//启动的时候需要全程状态同步一次
+                LL28CH1client.writeRegisters((int)_28Addr.InflationTime, GetYiqiParam(1, "P").GetArray());//启动的时候需要全程状态同步一次
                 Slot_PLC_WriteCoil(1008, false);//视觉H置0用作拍照启动
                 Slot_PLC_WriteCoil(1000, GetYiqiParam(1, "P").opmode);//控制仪器启动
                 
 
                 //CH2测试默认正压
                 CH2NowMode = "正压";
-                LL28CH2client.writeRegisters(1006, GetYiqiParam(2, "P").GetArray());//启动的时候需要全程状态同步一次
+                LL28CH2client.writeRegisters((int)_28Addr.InflationTime, GetYiqiParam(2, "P").GetArray());//启动的时候需要全程状态同步一次
                 Slot_PLC_WriteCoil(1009, false);//视觉H置0用作拍照启动
                 Slot_PLC_WriteCoil(1001, GetYiqiParam(2, "P").opmode);//控制仪器启动
 
                 //CH3测试默认正压
                 CH3NowMode = "正压";
-                LL28CH3client.writeRegisters(1006, GetYiqiParam(3, "P").GetArray());//启动的时候需要全程状态同步一次
+                LL28CH3client.writeRegisters((int)_28Addr.InflationTime, GetYiqiParam(3, "P").GetArray());//启动的时候需要全程状态同步一次
                 Slot_PLC_WriteCoil(1010, false);//视觉H置0用作拍照启动
                 Slot_PLC_WriteCoil(1002, GetYiqiParam(3, "P").opmode);//控制仪器启动
 
                 //CH4测试默认正压
                 CH4NowMode = "正压";
-                LL28CH4client.writeRegisters(1006, GetYiqiParam(4, "P").GetArray());//启动的时候需要全程状态同步一次
+                LL28CH4client.writeRegisters((int)_28Addr.InflationTime, GetYiqiParam(4, "P").GetArray());//启动的时候需要全程状态同步一次
                 Slot_PLC_WriteCoil(1011, false);//视觉H置0用作拍照启动
                 Slot_PLC_WriteCoil(1003, GetYiqiParam(4, "P").opmode);//控制仪器启动
             });

@@ -906,7 +906,7 @@ namespace SLC1_N
                 if (lengthValid && codeUnique)
                 {
                     CH1NowMode = "正压";
-                    LL28CH1client.writeRegisters(1006, GetYiqiParam(1, "P").GetArray());
+                    LL28CH1client.writeRegisters((int)_28Addr.InflationTime, GetYiqiParam(1, "P").GetArray());
                     Slot_PLC_WriteCoil(1008, false);//复位泄压
                     Slot_PLC_WriteCoil(1000, GetYiqiParam(1, "P").opmode);//写入模式
                     Console.WriteLine("CH1Code_TextChanged()");
@@ -1010,7 +1010,7 @@ namespace SLC1_N
                 if (lengthValid && codeUnique)
                 {
                     CH2NowMode = "正压";
-                    LL28CH2client.writeRegisters(1006, GetYiqiParam(2, "P").GetArray());
+                    LL28CH2client.writeRegisters((int)_28Addr.InflationTime, GetYiqiParam(2, "P").GetArray());
                     Slot_PLC_WriteCoil(1009, false);//复位泄压
                     Slot_PLC_WriteCoil(1001, GetYiqiParam(2, "P").opmode);//写入模式
                     Console.WriteLine("CH2Code_TextChanged()");
