@@ -60,7 +60,6 @@ namespace C_Windows_1
         // 数据上传到MES
         public string UploadData(MES.MES_IN_Data request)
         {
-            string date = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             string url = $"http://{ip}:{port}/XX/XXX/XXXX";
             string requestparams = JsonConvert.SerializeObject(request);
             SLC1_N.selnoviaLog.Instance.MESDebug("UploadData [IN]Url:" + url);
@@ -72,7 +71,6 @@ namespace C_Windows_1
 
         public string UploadData(MES.MES_OUT_Data request)
         {
-            string date = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             string url = $"http://{ip}:{port}/XX/XXX/XXXX";
             string requestparams = JsonConvert.SerializeObject(request);
             SLC1_N.selnoviaLog.Instance.MESDebug("UploadData [OUT]Url:" + url);

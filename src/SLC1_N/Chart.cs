@@ -173,11 +173,11 @@ namespace SLC1_N
                         }
 
                         // 保存图表图像
-                        string tempPath = Path.Combine(Path.GetDirectoryName(filepath), "Charts");
-                        if (!Directory.Exists(tempPath))
-                            Directory.CreateDirectory(tempPath);
+                        string chartFolder = Path.Combine(Path.GetDirectoryName(filepath), "Charts");
+                        if (!Directory.Exists(chartFolder))
+                            Directory.CreateDirectory(chartFolder);
 
-                        string imagePath = Path.Combine(tempPath, $"CH{CH}_LeakageTrend_{date}.png");
+                        string imagePath = Path.Combine(chartFolder, $"CH{CH}_LeakageTrend_{date}.png");
                         bitmap.Save(imagePath, ImageFormat.Png);
                     }
                 }
@@ -270,11 +270,11 @@ namespace SLC1_N
                         }
 
                         // 保存图表图像
-                        string tempPath = Path.Combine(Path.GetDirectoryName(filepath), "Charts");
-                        if (!Directory.Exists(tempPath))
-                            Directory.CreateDirectory(tempPath);
+                        string chartFolder = Path.Combine(Path.GetDirectoryName(filepath), "Charts");
+                        if (!Directory.Exists(chartFolder))
+                            Directory.CreateDirectory(chartFolder);
 
-                        string imagePath = Path.Combine(tempPath, $"CH{CH}_ResultStat_{date}.png");
+                        string imagePath = Path.Combine(chartFolder, $"CH{CH}_ResultStat_{date}.png");
                         bitmap.Save(imagePath, ImageFormat.Png);
 
                      }

@@ -249,7 +249,7 @@ namespace SLC1_N
             this.chk_ch2saoma.TabIndex = 478;
             this.chk_ch2saoma.Text = "通道2扫码";
             this.chk_ch2saoma.UseVisualStyleBackColor = false;
-            this.chk_ch2saoma.CheckedChanged += new System.EventHandler(this.checkBox2_CheckedChanged);
+            this.chk_ch2saoma.CheckedChanged += new System.EventHandler(this.chk_ch2saoma_CheckedChanged);
             // 
             // chk_ch1saoma
             // 
@@ -262,7 +262,7 @@ namespace SLC1_N
             this.chk_ch1saoma.TabIndex = 477;
             this.chk_ch1saoma.Text = "通道1扫码";
             this.chk_ch1saoma.UseVisualStyleBackColor = false;
-            this.chk_ch1saoma.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.chk_ch1saoma.CheckedChanged += new System.EventHandler(this.chk_ch1saoma_CheckedChanged);
             // 
             // uiGroupBox2
             // 
@@ -488,7 +488,7 @@ namespace SLC1_N
             this.bt_savelen.TabIndex = 241;
             this.bt_savelen.Text = "保存设置";
             this.bt_savelen.TipsFont = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.bt_savelen.Click += new System.EventHandler(this.uiSymbolButton1_Click);
+            this.bt_savelen.Click += new System.EventHandler(this.bt_savelen_Click);
             // 
             // label7
             // 

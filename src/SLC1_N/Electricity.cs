@@ -171,11 +171,7 @@ namespace SLC1_N
         public int[] Fun_SplitBytes(float value)    //1个float分割成两个short
         {
             byte[] data = BitConverter.GetBytes(value);
-            ushort num1 = BitConverter.ToUInt16(data, 0);
-            ushort num2 = BitConverter.ToUInt16(data, 2);
-            int short1 = num1;
-            int short2 = num2;
-            return new int[] { short1, short2 };
+            return new int[] { BitConverter.ToUInt16(data, 0), BitConverter.ToUInt16(data, 2) };
         }
         private void BtnRead_Click(object sender, EventArgs e)
         {
@@ -430,7 +426,7 @@ namespace SLC1_N
             Signal_PLC_WriteCoil = null;
         }
 
-        private void uiSymbolButton1_Click(object sender, EventArgs e)
+        private void bt_savelen_Click(object sender, EventArgs e)
         {
             Form1.f1.tb_CH1codeLeng.Text= tb_code1len.Text;
             Form1.f1.tb_CH2codeLeng.Text = tb_code2len.Text;
@@ -448,7 +444,7 @@ namespace SLC1_N
 
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void chk_ch1saoma_CheckedChanged(object sender, EventArgs e)
         {
             if (chk_ch1saoma.Checked)
             {
@@ -464,7 +460,7 @@ namespace SLC1_N
             config.SetValue("chk_ch1saoma", chk_ch1saoma.Checked);
         }
 
-        private void checkBox2_CheckedChanged(object sender, EventArgs e)
+        private void chk_ch2saoma_CheckedChanged(object sender, EventArgs e)
         {
             if (chk_ch2saoma.Checked)
             {

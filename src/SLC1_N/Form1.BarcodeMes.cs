@@ -28,19 +28,19 @@ namespace SLC1_N
         #region 条码输入框变更激活版
 
         //CH3条码框变更激活
-        private void lb_CH3Code_TextChanged(object sender, EventArgs e)
+        private void CH3Code_TextChanged(object sender, EventArgs e)
         {
             if (!String.IsNullOrEmpty(tb_CH3Code.Text))
             {
                 //初始化各个参数
                 //0.长度判定
-                bool okLeng = tb_CH3Code.Text.Length.ToString() == tb_CH3codeLeng.Text.Trim();
+                bool lengthValid = tb_CH3Code.Text.Length.ToString() == tb_CH3codeLeng.Text.Trim();
 
                 //参数检测
-                bool okParams = tb_CH3Code.Text != tb_CH1Code.Text && tb_CH3Code.Text != tb_CH2Code.Text && tb_CH3Code.Text != tb_CH4Code.Text;
+                bool codeUnique = tb_CH3Code.Text != tb_CH1Code.Text && tb_CH3Code.Text != tb_CH2Code.Text && tb_CH3Code.Text != tb_CH4Code.Text;
 
                 //3初始化
-                if (okLeng && okParams)
+                if (lengthValid && codeUnique)
                 {
                     CH3NowMode = "正压";
                     LL28CH3client.writeRegisters((int)_28Addr.InflationTime, GetYiqiParam(3, "P").GetArray());//启动的时候需要全程状态同步一次
@@ -54,8 +54,8 @@ namespace SLC1_N
                         Task.Run(() =>
                         {
                             //mes入站
-                            var (result3, msg) = ruzhan(code, m_ActionName, m_Tools);
-                            if (result3) { SetLabelText(lb_CH3MES_INstatus, "PASS", Color.Green);
+                            var (isSuccess, errorMsg) = ruzhan(code, m_ActionName, m_Tools);
+                            if (isSuccess) { SetLabelText(lb_CH3MES_INstatus, "PASS", Color.Green);
                                 if (HCPLC_client.Connected)
                                 {
                                     lock (plcLock)
@@ -76,7 +76,7 @@ namespace SLC1_N
                             else
                             {
                                 SetLabelText(lb_CH3MES_INstatus, "NG", Color.Red);
-                                SetUITextBox(tb_CH1MainMessage, "CH3 入站NG:" + msg);
+                                SetUITextBox(tb_CH1MainMessage, "CH3 入站NG:" + errorMsg);
                                 if (HCPLC_client.Connected)
                                 {
                                     lock (plcLock)
@@ -121,8 +121,8 @@ namespace SLC1_N
                 }
                 else
                 {//清空并且输出格式改变
-                    if (!okLeng) SetUITextBox(tb_CH1MainMessage, $"[CH3]当前条码长度{tb_CH3Code.Text.Length},限定{tb_CH3codeLeng.Text}");
-                    else if (!okParams) SetUITextBox(tb_CH1MainMessage, $"[CH3]当前条码重复");
+                    if (!lengthValid) SetUITextBox(tb_CH1MainMessage, $"[CH3]当前条码长度{tb_CH3Code.Text.Length},限定{tb_CH3codeLeng.Text}");
+                    else if (!codeUnique) SetUITextBox(tb_CH1MainMessage, $"[CH3]当前条码重复");
                     tb_CH3Code.Text = "";
                 }
 
@@ -132,19 +132,19 @@ namespace SLC1_N
                 tb_CH3Code.Focus();
             }
         }
-        private void lb_CH4Code_TextChanged(object sender, EventArgs e)
+        private void CH4Code_TextChanged(object sender, EventArgs e)
         {
             if (!String.IsNullOrEmpty(tb_CH4Code.Text))
             {
                 //初始化各个参数
                 //0.长度判定
-                bool okLeng = tb_CH4Code.Text.Length.ToString() == tb_CH4codeLeng.Text.Trim();
+                bool lengthValid = tb_CH4Code.Text.Length.ToString() == tb_CH4codeLeng.Text.Trim();
 
                 //参数检测
-                bool okParams = tb_CH4Code.Text != tb_CH1Code.Text && tb_CH4Code.Text != tb_CH2Code.Text && tb_CH4Code.Text != tb_CH3Code.Text;
+                bool codeUnique = tb_CH4Code.Text != tb_CH1Code.Text && tb_CH4Code.Text != tb_CH2Code.Text && tb_CH4Code.Text != tb_CH3Code.Text;
 
                 //3初始化
-                if (okLeng && okParams)
+                if (lengthValid && codeUnique)
                 {
                     CH4NowMode = "正压";
                     LL28CH4client.writeRegisters((int)_28Addr.InflationTime, GetYiqiParam(4, "P").GetArray());//启动的时候需要全程状态同步一次
@@ -158,8 +158,8 @@ namespace SLC1_N
                         Task.Run(() =>
                         {
                             //mes入站
-                            var (result3, msg) = ruzhan(code, m_ActionName, m_Tools);
-                            if (result3)
+                            var (isSuccess, errorMsg) = ruzhan(code, m_ActionName, m_Tools);
+                            if (isSuccess)
                             {
                                 SetLabelText(lb_CH4MES_INstatus, "PASS", Color.Green);
                                 if (HCPLC_client.Connected)
@@ -183,7 +183,7 @@ namespace SLC1_N
                             else
                             {
                                 SetLabelText(lb_CH4MES_INstatus, "NG", Color.Red);
-                                SetUITextBox(tb_CH2MainMessage, "CH4 入站NG:" + msg);
+                                SetUITextBox(tb_CH2MainMessage, "CH4 入站NG:" + errorMsg);
                                 if (HCPLC_client.Connected)
                                 {
                                     lock (plcLock)
@@ -228,8 +228,8 @@ namespace SLC1_N
                 }
                 else
                 {//清空并且输出格式改变
-                    if (!okLeng) SetUITextBox(tb_CH2MainMessage, $"[CH4]当前条码长度{tb_CH4Code.Text.Length},限定{tb_CH4codeLeng.Text}");
-                    else if (!okParams) SetUITextBox(tb_CH2MainMessage, $"[CH4]当前条码重复");
+                    if (!lengthValid) SetUITextBox(tb_CH2MainMessage, $"[CH4]当前条码长度{tb_CH4Code.Text.Length},限定{tb_CH4codeLeng.Text}");
+                    else if (!codeUnique) SetUITextBox(tb_CH2MainMessage, $"[CH4]当前条码重复");
                     tb_CH4Code.Text = "";
                 }
 
@@ -413,7 +413,6 @@ namespace SLC1_N
         //入站   -----------------------------------
         public static (bool OK, string ng) ruzhan(string SN, string ActionName, string toolName)
         {
-            string test_date = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             int InfoLen = 1024 * 100;
             System.Text.StringBuilder sInfo = new StringBuilder(InfoLen);
 
@@ -473,21 +472,20 @@ namespace SLC1_N
         public static (bool flag, string errorMessage) chuzhan(int CH, string SN, string ActionName, string Tools, string checkFlowId, bool result)
         {
             int InfoLen = 1024 * 100;
-            var logger = new Microsoft.VisualBasic.Logging.Log();
             StringBuilder sInfo = new StringBuilder(InfoLen);
 
             if (hMes != 0)
             {
 
-                string pass0Fali1 = "0";
+                string errorCode = "0";
                 Dictionary<string, object> dic = new Dictionary<string, object>();
                 if (result)
                 {
-                    pass0Fali1 = "0"; //detectionResult pass
+                    errorCode = "0"; //detectionResult pass
                 }
                 else
                 {
-                    pass0Fali1 = "NG";
+                    errorCode = "NG";
                     sInfo.Append("泄漏量超出设定范围");
                 }
                 switch (CH)
@@ -518,9 +516,9 @@ namespace SLC1_N
 
                 string XL_SNType = "1";
                 
-                selnoviaLog.Instance.MESDebug($"出站-通道{CH} " + $"MesEnd2：hMes:{hMes}-SN:{SN}-SNType:{XL_SNType}-ActionName:{ActionName}-toolName:{Tools}-ErrorCode:{pass0Fali1}-AllData:{allData}-strdata:{sInfo}-len:{InfoLen}");
+                selnoviaLog.Instance.MESDebug($"出站-通道{CH} " + $"MesEnd2：hMes:{hMes}-SN:{SN}-SNType:{XL_SNType}-ActionName:{ActionName}-toolName:{Tools}-ErrorCode:{errorCode}-AllData:{allData}-strdata:{sInfo}-len:{InfoLen}");
                 if (MesEnd2(hMes, SN, XL_SNType, ActionName, Tools,
-                System.Convert.ToString(pass0Fali1), allData, sInfo, ref InfoLen) == 0)  //POST 完工
+                errorCode, allData, sInfo, ref InfoLen) == 0)  //POST 完工
                 {
                     selnoviaLog.Instance.MESDebug($"出站-通道{CH} OK:{SN} - sInfo:{sInfo.ToString()}");
                     JObject jsonInfo2 = (JObject)JsonConvert.DeserializeObject(sInfo.ToString());

@@ -86,8 +86,8 @@ namespace SLC1_N
                     break;
                 case yiqi.test: //检漏中
                     {
-                        int result = Convert.ToInt32(LL28CH2client.ArrRegister[34]);
-                        switch (result) //测试流程状态
+                        int DeviceStatus = Convert.ToInt32(LL28CH2client.ArrRegister[34]);
+                        switch (DeviceStatus) //测试流程状态
                         {
                             case 1:
                                 SetLabelText(lb_CH2_Status, "准备");
@@ -117,8 +117,8 @@ namespace SLC1_N
                         SetLabelText(lb_CH2nowPressure, nowPressureValue);
                         string TestPressureValue = LL28CH2client.readFloatF2(57);
                         SetLabelText(lb_CH2_TestPressure, TestPressureValue);
-                        string paramValue = LL28CH2client.readFloatF2(35);
-                        SetLabelText(lb_CH2BigLeak, paramValue);
+                        string BigLeakValue = LL28CH2client.readFloatF2(35);
+                        SetLabelText(lb_CH2BigLeak, BigLeakValue);
                         string ActualLeakValue = LL28CH2client.readFloatF2(38);
                         if (ActualLeakValue.ToDouble() > 2000)
                         {
@@ -174,8 +174,8 @@ namespace SLC1_N
                         SetLabelText(lb_CH2nowPressure, nowPressureValue);
                         string TestPressureValue = LL28CH2client.readFloatF2(57);
                         SetLabelText(lb_CH2_TestPressure, TestPressureValue);
-                        string paramValue = LL28CH2client.readFloatF2(35);
-                        SetLabelText(lb_CH2BigLeak, paramValue);
+                        string BigLeakValue = LL28CH2client.readFloatF2(35);
+                        SetLabelText(lb_CH2BigLeak, BigLeakValue);
                         string ActualLeakValue = LL28CH2client.readFloatF2(38);
                         if (ActualLeakValue.ToDouble() > 2000)
                         {
@@ -363,8 +363,8 @@ namespace SLC1_N
                     break;
                 case yiqi.test: //检漏中
                     {
-                        int result = Convert.ToInt32(LL28CH3client.ArrRegister[34]);
-                        switch (result) //测试流程状态
+                        int DeviceStatus = Convert.ToInt32(LL28CH3client.ArrRegister[34]);
+                        switch (DeviceStatus) //测试流程状态
                         {
                             case 1:
                                 SetLabelText(lb_CH3_Status, "准备");
@@ -392,8 +392,8 @@ namespace SLC1_N
                         SetLabelText(lb_CH3nowPressure, nowPressureValue);
                         string TestPressureValue = LL28CH3client.readFloatF2(57);
                         SetLabelText(lb_CH3_TestPressure, TestPressureValue);
-                        string paramValue = LL28CH3client.readFloatF2(35);
-                        SetLabelText(lb_CH3BigLeak, paramValue);
+                        string BigLeakValue = LL28CH3client.readFloatF2(35);
+                        SetLabelText(lb_CH3BigLeak, BigLeakValue);
                         string ActualLeakValue = LL28CH3client.readFloatF2(38);
                         if (ActualLeakValue.ToDouble() > 2000)
                         {
@@ -448,8 +448,8 @@ namespace SLC1_N
                         SetLabelText(lb_CH3nowPressure, nowPressureValue);
                         string TestPressureValue = LL28CH3client.readFloatF2(57);
                         SetLabelText(lb_CH3_TestPressure, TestPressureValue);
-                        string paramValue = LL28CH3client.readFloatF2(35);
-                        SetLabelText(lb_CH3BigLeak, paramValue);
+                        string BigLeakValue = LL28CH3client.readFloatF2(35);
+                        SetLabelText(lb_CH3BigLeak, BigLeakValue);
                         string ActualLeakValue = LL28CH3client.readFloatF2(38);
                         if (ActualLeakValue.ToDouble() > 2000)
                         {
@@ -639,8 +639,8 @@ namespace SLC1_N
                     break;
                 case yiqi.test: //检漏中
                     {
-                        int result = Convert.ToInt32(LL28CH4client.ArrRegister[34]);
-                        switch (result) //测试流程状态
+                        int DeviceStatus = Convert.ToInt32(LL28CH4client.ArrRegister[34]);
+                        switch (DeviceStatus) //测试流程状态
                         {
                             case 1:
                                 SetLabelText(lb_CH4_Status, "准备");
@@ -669,8 +669,8 @@ namespace SLC1_N
                         SetLabelText(lb_CH4nowPressure, nowPressureValue);
                         string TestPressureValue = LL28CH4client.readFloatF2(57);
                         SetLabelText(lb_CH4_TestPressure, TestPressureValue);
-                        string paramValue = LL28CH4client.readFloatF2(35);
-                        SetLabelText(lb_CH4BigLeak, paramValue);
+                        string BigLeakValue = LL28CH4client.readFloatF2(35);
+                        SetLabelText(lb_CH4BigLeak, BigLeakValue);
                         string ActualLeakValue = LL28CH4client.readFloatF2(38);
                         if (ActualLeakValue.ToDouble() > 2000)
                         {
@@ -725,8 +725,8 @@ namespace SLC1_N
                         SetLabelText(lb_CH4nowPressure, nowPressureValue);
                         string TestPressureValue = LL28CH4client.readFloatF2(57);
                         SetLabelText(lb_CH4_TestPressure, TestPressureValue);
-                        string paramValue = LL28CH4client.readFloatF2(35);
-                        SetLabelText(lb_CH4BigLeak, paramValue);
+                        string BigLeakValue = LL28CH4client.readFloatF2(35);
+                        SetLabelText(lb_CH4BigLeak, BigLeakValue);
                         string ActualLeakValue = LL28CH4client.readFloatF2(38);
                         if (ActualLeakValue.ToDouble() > 2000)
                         {

@@ -425,7 +425,7 @@ namespace SLC1_N
             this.tb_CH3Code.Location = new System.Drawing.Point(12, 312);
             this.tb_CH3Code.Name = "tb_CH3Code";
             this.tb_CH3Code.Size = new System.Drawing.Size(190, 29);
-            this.tb_CH3Code.TextChanged += new System.EventHandler(this.lb_CH3Code_TextChanged);
+            this.tb_CH3Code.TextChanged += new System.EventHandler(this.CH3Code_TextChanged);
             this.tb_CH3Code.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_CHxCode_KeyPress);
             this.bt_code3clear.Location = new System.Drawing.Point(208, 311);
             this.bt_code3clear.Name = "bt_code3clear";
@@ -506,7 +506,7 @@ namespace SLC1_N
             this.tb_CH4Code.Location = new System.Drawing.Point(12, 312);
             this.tb_CH4Code.Name = "tb_CH4Code";
             this.tb_CH4Code.Size = new System.Drawing.Size(190, 29);
-            this.tb_CH4Code.TextChanged += new System.EventHandler(this.lb_CH4Code_TextChanged);
+            this.tb_CH4Code.TextChanged += new System.EventHandler(this.CH4Code_TextChanged);
             this.tb_CH4Code.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tb_CHxCode_KeyPress);
             this.bt_code4clear.Location = new System.Drawing.Point(208, 311);
             this.bt_code4clear.Name = "bt_code4clear";

@@ -696,7 +696,6 @@ namespace SLC1_N
                     SerialPort_CH1Saoma.Read(buff, 0, byteRead);
                     this.Invoke(new Action(() =>
                     {
-                        string rec_data_time = DateTime.Now.ToString();
                         string strRecv = Encoding.Default.GetString(buff);//默认从串口读取的是acill码，转换
                         strRecv = strRecv.Replace(" ", "").Replace("\r", "").Replace("\n", "");
 
@@ -749,7 +748,6 @@ namespace SLC1_N
                     SerialPort_CH2Saoma.Read(buff, 0, byteRead);
                     this.Invoke(new Action(() =>
                     {
-                        string rec_data_time = DateTime.Now.ToString();
                         string strRecv = Encoding.Default.GetString(buff);//默认从串口读取的是acill码，转换
                         strRecv = strRecv.Replace(" ", "").Replace("\r", "").Replace("\n", "");
 
@@ -803,7 +801,6 @@ namespace SLC1_N
                     SerialPort_CH3Saoma.Read(buff, 0, byteRead);
                     this.Invoke(new Action(() =>
                     {
-                        string rec_data_time = DateTime.Now.ToString();
                         string strRecv = Encoding.Default.GetString(buff);//默认从串口读取的是acill码，转换
                         strRecv = strRecv.Replace(" ", "").Replace("\r", "").Replace("\n", "");
 
@@ -854,7 +851,6 @@ namespace SLC1_N
                     SerialPort_CH4Saoma.Read(buff, 0, byteRead);
                     this.Invoke(new Action(() =>
                     {
-                        string rec_data_time = DateTime.Now.ToString();
                         string strRecv = Encoding.Default.GetString(buff);//默认从串口读取的是acill码，转换
                         strRecv = strRecv.Replace(" ", "").Replace("\r", "").Replace("\n", "");
 

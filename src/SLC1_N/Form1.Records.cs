@@ -53,7 +53,6 @@ namespace SLC1_N
         {
             try
             {
-                string day = DateTime.Now.ToString("yyyyMMdd");
                 if (string.IsNullOrEmpty(filesave.Path))
                 {
                     filesave.Path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
@@ -153,27 +152,27 @@ namespace SLC1_N
                              " 泄漏量" + smallLeak + " " +
                              "\n";
                 }
-                string paths = FilePath + DateTime.Today.ToString("yyyy-MM-dd") + "_" + CH.ToString() + ".txt";
-                if (!File.Exists(paths))
+                string path = FilePath + DateTime.Today.ToString("yyyy-MM-dd") + "_" + CH.ToString() + ".txt";
+                if (!File.Exists(path))
                 {
-                    var t = new FileStream(paths, FileMode.Create, FileAccess.Write);
+                    var fs = new FileStream(path, FileMode.Create, FileAccess.Write);
 
 
-                    var sr = new StreamWriter(t);
-                    sr.WriteLine(updata);
-                    sr.Close();
-                    t.Close();
+                    var sw = new StreamWriter(fs);
+                    sw.WriteLine(updata);
+                    sw.Close();
+                    fs.Close();
 
                 }
 
                 else
                 {
-                    var t = new FileStream(paths, FileMode.Append, FileAccess.Write);
+                    var fs = new FileStream(path, FileMode.Append, FileAccess.Write);
 
-                    var sr = new StreamWriter(t);
-                    sr.WriteLine(updata);
-                    sr.Close();
-                    t.Close();
+                    var sw = new StreamWriter(fs);
+                    sw.WriteLine(updata);
+                    sw.Close();
+                    fs.Close();
                 }
             }
             catch (Exception ex)
@@ -186,7 +185,6 @@ namespace SLC1_N
             try
             {
 
-                string day = DateTime.Now.ToString("yyyyMMdd");
                 if (string.IsNullOrEmpty(filesave.Path))
                 {
                     filesave.Path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
@@ -200,24 +198,24 @@ namespace SLC1_N
                 string path = FilePath + DateTime.Today.ToString("yyyy-MM-dd") + "_" + CH.ToString() + ".txt";
                 if (!File.Exists(path))
                 {
-                    var t = new FileStream(path, FileMode.Create, FileAccess.Write);
+                    var fs = new FileStream(path, FileMode.Create, FileAccess.Write);
 
 
-                    var sr = new StreamWriter(t);
-                    sr.WriteLine(updata);
-                    sr.Close();
-                    t.Close();
+                    var sw = new StreamWriter(fs);
+                    sw.WriteLine(updata);
+                    sw.Close();
+                    fs.Close();
 
                 }
 
                 else
                 {
-                    var t = new FileStream(path, FileMode.Append, FileAccess.Write);
+                    var fs = new FileStream(path, FileMode.Append, FileAccess.Write);
 
-                    var sr = new StreamWriter(t);
-                    sr.WriteLine(updata);
-                    sr.Close();
-                    t.Close();
+                    var sw = new StreamWriter(fs);
+                    sw.WriteLine(updata);
+                    sw.Close();
+                    fs.Close();
                 }
             }
             catch (Exception ex)
@@ -260,8 +258,8 @@ namespace SLC1_N
                     {
                         Directory.CreateDirectory(FilePath);
                     }
-                    string code1 = CH.ToString() + "_" + day + ".xls";
-                    FilePath += code1;
+                    string fileName = CH.ToString() + "_" + day + ".xls";
+                    FilePath += fileName;
 
                     excel = new Microsoft.Office.Interop.Excel.Application();
 
@@ -448,8 +446,8 @@ DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), code,(LL28CH4client.ArrRegister[6]
                 {
                     Directory.CreateDirectory(FilePath);
                 }
-                string code1 = day + ".csv";
-                FilePath += code1;
+                string fileName = day + ".csv";
+                FilePath += fileName;
                 if (!File.Exists(FilePath))
                 {
 
@@ -529,8 +527,8 @@ DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), code,(LL28CH4client.ArrRegister[6]
                 {
                     Directory.CreateDirectory(FilePath);
                 }
-                string code1 = day + ".csv";
-                FilePath += code1;
+                string fileName = day + ".csv";
+                FilePath += fileName;
                 if (!File.Exists(FilePath))
                 {
 

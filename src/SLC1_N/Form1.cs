@@ -554,7 +554,7 @@ namespace SLC1_N
                     {
                         SetProgressBar(pb_CH1progressBar, pb_CH1progressBar.Maximum);
                         CH1TestRecord.Code = tb_CH1Code.Text;
-                        bool comp1 = true;
+                        bool ActionResult = true;
                         bool r_outflow = false;
                         CH1TestRecord.AddRecord();
                         //分析继续检测：打开并且OK并且次数小于设定次数
@@ -562,7 +562,7 @@ namespace SLC1_N
                         {
                             r_outflow = true;
                         }
-                        else if ((m_ContinueTest)&& comp1)
+                        else if ((m_ContinueTest)&& ActionResult)
                         {
                             CH1testCount++;
                             if (CH1testCount >= m_ContinueTestCount)
@@ -583,7 +583,7 @@ namespace SLC1_N
                         //记录添加显示
                         DataGridView1.Invoke(new Action<int, bool, string, string>(Display),1,m_result,tb_CH1Code.Text,"");
                         // 检测并出站
-                        if (r_outflow& comp1)
+                        if (r_outflow& ActionResult)
                         {
                             //生产统计
                             if (m_result) m_production.AddOK(); else m_production.AddNG();
@@ -616,7 +616,7 @@ namespace SLC1_N
                             ch1workstation = yiqi.standby;
                         }
                         //如果不是继续检测状态，则重置状态
-                        if (!comp1)
+                        if (!ActionResult)
                         {
                             ch1workstation = yiqi.start;
                         }

@@ -32,12 +32,12 @@ namespace SLC1_N
                 // Step1：将数值实参的值转换为字节数组
                 byte[] floatBytes = BitConverter.GetBytes(Convert.ToSingle(CH1LeakCompe.Text));
                 // Step2：转换字节的排列顺序
-                string CH1 = BitConverter.ToString(floatBytes.Reverse().ToArray()).Replace("-", "");
+                string floatHex = BitConverter.ToString(floatBytes.Reverse().ToArray()).Replace("-", "");
                 // Step3：调换16位合成二进制数据的顺序
-                string CH2 = CH1.Substring(4, 4) + CH1.Substring(0, 4);
+                string registerHex = floatHex.Substring(4, 4) + floatHex.Substring(0, 4);
                 // The hex is appended with no space, so 1.0 gives "01 10 04 3E 00 02 0400003F80".
                 // The CH2 block uses the same layout with a first byte of 02.
-                string CMD = "01 10 04 3E 00 02 04" + CH2;
+                string CMD = "01 10 04 3E 00 02 04" + registerHex;
                 commands.Add(CMD);
             }
             if (CH2LeakCompe.Text.Length > 0)
@@ -45,10 +45,10 @@ namespace SLC1_N
                 // Step1：将数值实参的值转换为字节数组
                 byte[] floatBytes = BitConverter.GetBytes(Convert.ToSingle(CH2LeakCompe.Text));
                 // Step2：转换字节的排列顺序
-                string CH1 = BitConverter.ToString(floatBytes.Reverse().ToArray()).Replace("-", "");
+                string floatHex = BitConverter.ToString(floatBytes.Reverse().ToArray()).Replace("-", "");
                 // Step3：调换16位合成二进制数据的顺序
-                string CH2 = CH1.Substring(4, 4) + CH1.Substring(0, 4);
-                string CMD = "02 10 04 3E 00 02 04" + CH2;
+                string registerHex = floatHex.Substring(4, 4) + floatHex.Substring(0, 4);
+                string CMD = "02 10 04 3E 00 02 04" + registerHex;
                 commands.Add(CMD);
             }
             SetLeakCompen(commands);
@@ -67,11 +67,11 @@ namespace SLC1_N
                 // Step1：将数值实参的值转换为字节数组
                 byte[] floatBytes = BitConverter.GetBytes(Convert.ToSingle(CH1PreCompensation.Text));
                 // Step2：转换字节的排列顺序
-                string CH1 = BitConverter.ToString(floatBytes.Reverse().ToArray()).Replace("-", "");
+                string floatHex = BitConverter.ToString(floatBytes.Reverse().ToArray()).Replace("-", "");
                 // Step3：调换16位合成二进制数据的顺序
-                string CH2 = CH1.Substring(4, 4) + CH1.Substring(0, 4);
+                string registerHex = floatHex.Substring(4, 4) + floatHex.Substring(0, 4);
                 // Same encoding as the leak coefficients, with 04 05 in place of 04 3E.
-                string CMD = "01 10 04 05 00 02 04" + CH2;
+                string CMD = "01 10 04 05 00 02 04" + registerHex;
                 commands.Add(CMD);
             }
             if (CH2PreCompensation.Text.Length > 0)
@@ -79,10 +79,10 @@ namespace SLC1_N
                 // Step1：将数值实参的值转换为字节数组
                 byte[] floatBytes = BitConverter.GetBytes(Convert.ToSingle(CH2PreCompensation.Text));
                 // Step2：转换字节的排列顺序
-                string CH1 = BitConverter.ToString(floatBytes.Reverse().ToArray()).Replace("-", "");
+                string floatHex = BitConverter.ToString(floatBytes.Reverse().ToArray()).Replace("-", "");
                 // Step3：调换16位合成二进制数据的顺序
-                string CH2 = CH1.Substring(4, 4) + CH1.Substring(0, 4);
-                string CMD = "02 10 04 05 00 02 04" + CH2;
+                string registerHex = floatHex.Substring(4, 4) + floatHex.Substring(0, 4);
+                string CMD = "02 10 04 05 00 02 04" + registerHex;
                 commands.Add(CMD);
             }
             SetPressCompen(commands);

@@ -43,14 +43,14 @@ namespace SLC1_N
             OleDbCommand m_OleDbCommand = new OleDbCommand(m_SQLString, conn);
             m_OleDbCommand.Parameters.AddWithValue("@code", NGCode ?? string.Empty);
             OleDbDataReader objOleDbDataReader = m_OleDbCommand.ExecuteReader();
-            string x = null;
+            string ngCountText = null;
             while (objOleDbDataReader.Read())
             {
-                x = Convert.ToString(objOleDbDataReader["NG次数"]); 
+                ngCountText = Convert.ToString(objOleDbDataReader["NG次数"]); 
             }
             objOleDbDataReader.Close();
             conn.Close();
-            if (string.IsNullOrEmpty(x))
+            if (string.IsNullOrEmpty(ngCountText))
             {
                 //插入数据
                 conn.Open();
@@ -64,19 +64,19 @@ namespace SLC1_N
             }
             else
             {
-                int intx = Convert.ToInt32(x);
-                if (intx == 1)
+                int ngCount = Convert.ToInt32(ngCountText);
+                if (ngCount == 1)
                 {
                     conn.Open();
                     string m_UpdateData = @" UPDATE NGCode SET NG次数=? where 条码=?";
-                    OleDbCommand m_OleDbInsertCommand = new OleDbCommand(m_UpdateData,conn);
-                    m_OleDbInsertCommand.Parameters.AddWithValue("@count", 2.ToString());
-                    m_OleDbInsertCommand.Parameters.AddWithValue("@code", NGCode ?? string.Empty);
-                    m_OleDbInsertCommand.ExecuteNonQuery();
+                    OleDbCommand m_OleDbUpdateCommand = new OleDbCommand(m_UpdateData,conn);
+                    m_OleDbUpdateCommand.Parameters.AddWithValue("@count", 2.ToString());
+                    m_OleDbUpdateCommand.Parameters.AddWithValue("@code", NGCode ?? string.Empty);
+                    m_OleDbUpdateCommand.ExecuteNonQuery();
                     conn.Close();
                     return 2;
                 }
-                else if (intx == 2)
+                else if (ngCount == 2)
                 {
                     conn.Open();
                     //删除数据
@@ -87,7 +87,7 @@ namespace SLC1_N
                     conn.Close();
                     return 3;
                 }
-                else { return intx; }
+                else { return ngCount; }
             }
         }
         /// True 允许投料  false 是NG
@@ -101,21 +101,21 @@ namespace SLC1_N
             OleDbCommand m_OleDbCommand = new OleDbCommand(m_SQLString, conn);
             m_OleDbCommand.Parameters.AddWithValue("@code", Code ?? string.Empty);
             OleDbDataReader objOleDbDataReader = m_OleDbCommand.ExecuteReader();
-            string x = null;
+            string ngCountText = null;
             while (objOleDbDataReader.Read())
             {
-                x = Convert.ToString(objOleDbDataReader["NG次数"]);
+                ngCountText = Convert.ToString(objOleDbDataReader["NG次数"]);
             }
             objOleDbDataReader.Close();
             conn.Close();
-            if (string.IsNullOrEmpty(x))
+            if (string.IsNullOrEmpty(ngCountText))
             {
                 return true;
             }
             else
             {
-                int intx = Convert.ToInt32(x);
-                if (intx > 0)
+                int ngCount = Convert.ToInt32(ngCountText);
+                if (ngCount > 0)
                 {
                     conn.Open();
                     //删除数据

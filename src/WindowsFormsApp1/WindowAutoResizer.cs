@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace WindowsFormsApp1
@@ -35,7 +34,7 @@ namespace WindowsFormsApp1
             SetTag(_form);
 
             // 订阅窗体大小改变事件
-            _form.Resize += async (sender, e) => await OnFormResizeAsync();
+            _form.Resize += (sender, e) => OnFormResize();
         }
 
         /// <summary>
@@ -59,7 +58,7 @@ namespace WindowsFormsApp1
         /// <summary>
         /// 窗体大小改变事件处理
         /// </summary>
-        private async Task OnFormResizeAsync()
+        private void OnFormResize()
         {
             // 计算宽度和高度变化比例
             float widthRatio = _form.Width / originalWidth;

@@ -153,7 +153,7 @@ public class ScreenTests
         try
         {
             Type(form, "tb_code1len tb_code2len tb_code3len tb_code4len", "10 11 12 13");
-            Click(form, "uiSymbolButton1_Click");
+            Click(form, "bt_savelen_Click");
             Assert.Equal("10 11 12 13", UI(() => string.Join(" ", Form1.f1.tb_CH1codeLeng.Text, Form1.f1.tb_CH2codeLeng.Text, Form1.f1.tb_CH3codeLeng.Text, Form1.f1.tb_CH4codeLeng.Text)));
             Assert.Equal(("10", "13"), ((string)Config()["CodeLength1"], (string)Config()["CodeLength4"]));
 
@@ -173,7 +173,7 @@ public class ScreenTests
         finally
         {
             Type(form, "tb_code1len tb_code2len tb_code3len tb_code4len tb_ContinueTestCount", "8 8 8 8 1");
-            Click(form, "uiSymbolButton1_Click");
+            Click(form, "bt_savelen_Click");
             Check(form, "chk_ContinueTest", false);
             UI(form.Close);
             File.WriteAllText("config.json", config);
