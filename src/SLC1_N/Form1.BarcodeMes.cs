@@ -390,9 +390,9 @@ namespace SLC1_N
                 if (MesInit(tempFunc, ref hMes, sInfo, ref InfoLen) == 0)//正常0   错误应该返回 1.1 1.2等错误码
                 {
                     //链接MES 成功
-                    JObject jsonInfo1 = (JObject)JsonConvert.DeserializeObject(sInfo.ToString());
+                    JObject jsonInfo = (JObject)JsonConvert.DeserializeObject(sInfo.ToString());
                     string MesVer = "";
-                    MesVer = jsonInfo1.GetValue("H_MSG") == null ? "" : jsonInfo1.GetValue("H_MSG").ToString();
+                    MesVer = jsonInfo.GetValue("H_MSG") == null ? "" : jsonInfo.GetValue("H_MSG").ToString();
 
                     MessageBox.Show("初始化链接MES 成功 ！MEShelper版本：" + MesVer);
                     return true;
@@ -427,16 +427,16 @@ namespace SLC1_N
                 {
                     selnoviaLog.Instance.MESDebug("入站 OK:" + SN + " - sInfo:" + sInfo.ToString());
 
-                    JObject jsonInfo1 = (JObject)JsonConvert.DeserializeObject(sInfo.ToString());
+                    JObject jsonInfo = (JObject)JsonConvert.DeserializeObject(sInfo.ToString());
 
-                    string csnValue = jsonInfo1.GetValue("DATA")?.ToString() ?? "";
-                    JObject jsonInfo2 = (JObject)JsonConvert.DeserializeObject(csnValue);
+                    string dataText = jsonInfo.GetValue("DATA")?.ToString() ?? "";
+                    JObject jsonData = (JObject)JsonConvert.DeserializeObject(dataText);
 
-                    string CSN = jsonInfo2?.GetValue("CSN")?.ToString() ?? "";   // 回复没有 DATA 时 jsonInfo2 为 null
-                    G_CHECKFLOWID = jsonInfo2?.GetValue("G_CHECKFLOWID")?.ToString() ?? "";
-                    H_MSG = jsonInfo1.GetValue("H_MSG")?.ToString() ?? "";
-                    G_RET_DATA = jsonInfo1.GetValue("G_RET_DATA")?.ToString() ?? "";
-                    NeedLoad = jsonInfo1.GetValue("NeedLoad")?.ToString() ?? "";
+                    string CSN = jsonData?.GetValue("CSN")?.ToString() ?? "";   // 回复没有 DATA 时 jsonData 为 null
+                    G_CHECKFLOWID = jsonData?.GetValue("G_CHECKFLOWID")?.ToString() ?? "";
+                    H_MSG = jsonInfo.GetValue("H_MSG")?.ToString() ?? "";
+                    G_RET_DATA = jsonInfo.GetValue("G_RET_DATA")?.ToString() ?? "";
+                    NeedLoad = jsonInfo.GetValue("NeedLoad")?.ToString() ?? "";
 
                     if (!string.IsNullOrEmpty(H_MSG) && (H_MSG == "MES response:"))
                     {
@@ -451,8 +451,8 @@ namespace SLC1_N
                 else
                 {
                     selnoviaLog.Instance.MESDebug("入站 NG:" + SN + " - sInfo:" + sInfo.ToString());
-                    JObject jsonInfo1 = (JObject)JsonConvert.DeserializeObject(sInfo.ToString());
-                    H_MSG = jsonInfo1.GetValue("H_MSG") == null ? "" : jsonInfo1.GetValue("H_MSG").ToString();
+                    JObject jsonInfo = (JObject)JsonConvert.DeserializeObject(sInfo.ToString());
+                    H_MSG = jsonInfo.GetValue("H_MSG") == null ? "" : jsonInfo.GetValue("H_MSG").ToString();
 
                     return (false, sInfo.ToString());
                 }
@@ -521,8 +521,8 @@ namespace SLC1_N
                 errorCode, allData, sInfo, ref InfoLen) == 0)  //POST 完工
                 {
                     selnoviaLog.Instance.MESDebug($"出站-通道{CH} OK:{SN} - sInfo:{sInfo.ToString()}");
-                    JObject jsonInfo2 = (JObject)JsonConvert.DeserializeObject(sInfo.ToString());
-                    string G_NEXTWS = jsonInfo2.GetValue("G_NEXTWS") == null ? "" : jsonInfo2.GetValue("G_NEXTWS").ToString();
+                    JObject jsonInfo = (JObject)JsonConvert.DeserializeObject(sInfo.ToString());
+                    string G_NEXTWS = jsonInfo.GetValue("G_NEXTWS") == null ? "" : jsonInfo.GetValue("G_NEXTWS").ToString();
                     if (!string.IsNullOrEmpty(G_NEXTWS) && (G_NEXTWS.Contains("过站成功") || G_NEXTWS.Contains("测试PASS")))
                     {
                         return (true, G_NEXTWS);
